@@ -1,0 +1,91 @@
+/*
+ * Reads this plan's stored overall and last-session scores and its three session flags in Awake,
+ * shows the scores in two texts, and sets the galaxy star image. It then writes new scores to
+ * PlayerPrefs when asked. The flags are loaded into the shared static stars array of
+ * studySessionManager7, and saveGalaxyStar reads that same array again later.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+public class studyPlanScoreController7 : MonoBehaviour
+{
+    /// <summary>
+    /// Awake assigns this, so the most recently awakened instance is the one other scripts reach.
+    /// </summary>
+    public static studyPlanScoreController7 instance;
+    public Text[] rezultTexts;
+
+    float overAllScore;
+
+    public Sprite star;
+
+    float lastSessionScore;
+    public static string starString;
+    public GameObject galaxyStar;
+    void Awake()
+    {
+        instance = this;
+        // float.MaxValue is the default when a key was never saved, and it marks "no score". A
+        // missing key shows "-", while a stored 85 shows "85%".
+        overAllScore = PlayerPrefs.GetFloat("result71", float.MaxValue);
+        lastSessionScore = PlayerPrefs.GetFloat("result72", float.MaxValue);
+
+        rezultTexts[0].text = overAllScore == float.MaxValue ? "-" : overAllScore.ToString() + "%";
+        rezultTexts[1].text = lastSessionScore == float.MaxValue ? "-" : lastSessionScore.ToString() + "%";
+
+        //pentru stele
+        studySessionManager7.stars[0] = PlayerPrefs.GetString("stars71", string.Empty);
+        studySessionManager7.stars[1] = PlayerPrefs.GetString("stars72", string.Empty);
+        studySessionManager7.stars[2] = PlayerPrefs.GetString("stars73", string.Empty);
+        // The star lights if any one of the three sessions is marked "done". Here galaxyStar must
+        // be assigned, because Awake does no null check.
+        if (studySessionManager7.stars[0] == "done" || studySessionManager7.stars[1] == "done" || studySessionManager7.stars[2] == "done")
+        {
+            galaxyStar.GetComponent<Image>().sprite = star;
+            galaxyStar.GetComponent<Image>().color = Color.white;
+        }
+        else
+        {
+            galaxyStar.GetComponent<Image>().sprite = null;
+        }
+    }
+
+    public void SaveoverAllScore(float rezult)
+    {
+        // The value goes straight to PlayerPrefs, and the label gets the bare number, so 72.5
+        // shows as "72.5".
+        PlayerPrefs.SetFloat("result71", rezult);
+        if (rezultTexts[0] != null)
+        {
+            rezultTexts[0].text = rezult.ToString();
+        }
+    }
+
+    public void SavelastSessionScore(float rezult)
+    {
+        PlayerPrefs.SetFloat("result72", rezult);
+        if (rezultTexts[1] != null)
+        {
+            rezultTexts[1].text = rezult.ToString();
+        }
+    }
+
+    public void saveGalaxyStar()
+    {
+        // This reads the in-memory stars array, not PlayerPrefs, so an entry must be set there
+        // before this call for it to count.
+        if (studySessionManager7.stars[0] == "done" || studySessionManager7.stars[1] == "done" || studySessionManager7.stars[2] == "done")
+        {
+            if (galaxyStar != null)
+            {
+                galaxyStar.GetComponent<Image>().sprite = star;
+                galaxyStar.GetComponent<Image>().color = Color.white;
+            }
+        }
+        else
+        {
+            if (galaxyStar != null)
+                galaxyStar.GetComponent<Image>().sprite = null;
+        }
+    }
+}

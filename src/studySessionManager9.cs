@@ -1,0 +1,303 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class studySessionManager9 : MonoBehaviour {
+	public static studySessionManager9 instance;
+	public Text[] rezultTexts;
+	public float overAllScore;
+	public float lastSessionScore;
+	public Text[] dates;
+	public Text[] no_of_qustns;
+	public Text[] sesionScores;
+	public GameObject[] galaxyStars;
+	public GameObject galaxyStar1;
+	public Sprite star;
+	public static float[] Scores = new float[3];
+	public static float[] tot_qustns = new float[3];
+	public  static float[] correct_qustns = new float[3];
+	public static string[] date = new string[3];
+	public static string[] stars = new string[3];
+	public Text titleText1;
+	public int titleId1;
+	void Awake()
+	{
+		titleId1 = StudyPlanManager.question_id;
+		instance = this;
+		if (titleId1 == 635)
+		{
+			SetTitles (titleId1);
+			Debug.Log ("SetTitle..id" + titleId1);
+			overAllScore = PlayerPrefs.GetFloat ("result91", float.MaxValue);
+			lastSessionScore = PlayerPrefs.GetFloat ("result92", float.MaxValue);
+			rezultTexts [0].text = overAllScore == float.MaxValue ? "-" : overAllScore.ToString () + "%";
+			rezultTexts [1].text = lastSessionScore == float.MaxValue ? "-" : lastSessionScore.ToString () + "%";
+
+			////Set Last 3 SessonScores
+			Scores [0] = PlayerPrefs.GetFloat ("score91", float.MaxValue);
+			Scores [1] = PlayerPrefs.GetFloat ("score92", float.MaxValue);
+			Scores [2] = PlayerPrefs.GetFloat ("score93", float.MaxValue);	
+			//Set Last 3 SessonScores No of Questions
+			tot_qustns [0] = PlayerPrefs.GetFloat ("tot_qustns91", float.MaxValue);
+			tot_qustns [1] = PlayerPrefs.GetFloat ("tot_qustns92", float.MaxValue);
+			tot_qustns [2] = PlayerPrefs.GetFloat ("tot_qustns93", float.MaxValue);	
+
+			correct_qustns [0] = PlayerPrefs.GetFloat ("correct_qustns91", float.MaxValue);
+			correct_qustns [1] = PlayerPrefs.GetFloat ("correct_qustns92", float.MaxValue);
+			correct_qustns [2] = PlayerPrefs.GetFloat ("correct_qustns93", float.MaxValue);	
+			for (int i = 0; i < sesionScores.Length; i++) {
+				sesionScores[i].text = Scores [i] == float.MaxValue ? "-" : Scores[i].ToString () + "%";
+			}
+			for (int i = 0; i < no_of_qustns.Length; i++) {
+				no_of_qustns[i].text = tot_qustns [i] == float.MaxValue ? "-" : correct_qustns[i].ToString () + " of " +tot_qustns[i].ToString ();
+			}
+
+			date [0] = PlayerPrefs.GetString ("date91", string.Empty);
+			date [1] = PlayerPrefs.GetString ("date92", string.Empty);
+			date [2] = PlayerPrefs.GetString ("date93", string.Empty);
+			for (int i = 0; i < date.Length; i++) {
+				dates [i].text = date [i] == string.Empty ? "-" : date [i];
+			}
+			///Set Levels Stars
+			stars [0] = PlayerPrefs.GetString ("stars91", string.Empty);
+			stars [1] = PlayerPrefs.GetString ("stars92", string.Empty);
+			stars [2] = PlayerPrefs.GetString ("stars93", string.Empty);
+			for (int i = 0; i < stars.Length; i++) {
+				if (stars [i] == "done") {
+					galaxyStars [i].GetComponent<Image> ().sprite = star;
+					galaxyStars [i].GetComponent<Image> ().color = Color.white;
+				} else {
+					galaxyStars [i].GetComponent<Image> ().sprite = null;
+				}
+			}
+			if (stars [0] == "done" || stars [1] == "done" || stars [2] == "done") {
+				galaxyStar1.GetComponent<Image> ().sprite = star;
+				galaxyStar1.GetComponent<Image> ().color = Color.white;
+				studyPlanScoreController9.starString = "done";
+			} else {
+				galaxyStar1.GetComponent<Image> ().sprite = null;
+				studyPlanScoreController9.starString = string.Empty;
+			}
+		} 
+	}
+
+	public void SaveoverAllScore(float rezult)
+	{
+		PlayerPrefs.SetFloat ("result91", rezult);
+		if (rezultTexts [0]!=null)
+			rezultTexts [0].text = rezult == float.MaxValue ? "-" : rezult.ToString () + "%";	
+	}
+	public void SavelastSessionScore(float rezult)
+	{
+		PlayerPrefs.SetFloat ("result92", rezult);
+		if (rezultTexts [1] != null)
+			rezultTexts [1].text = rezult == float.MaxValue ? "-" : rezult.ToString () + "%";
+	}
+
+	public void onStudySessionClicked()
+	{
+		Application.LoadLevel (3);
+	}
+	public void onArrowClicked()
+	{
+		Application.LoadLevel (1);
+	}
+
+	public void SaveSessionScores(float rezult)
+	{
+		if (Scores [0] == float.MaxValue && Scores [1] == float.MaxValue && Scores [2] == float.MaxValue)
+		{
+			Scores [0] = rezult;
+		}else if(Scores [2] == float.MaxValue && Scores [1] == float.MaxValue)
+		{
+			Scores [1] = Scores [0];
+			Scores [0] = rezult;
+		}else if(Scores [2] == float.MaxValue)
+		{
+			Scores [2] = Scores [1];
+			Scores [1] = Scores [0];
+			Scores [0] = rezult;
+		}else
+		{
+			Scores [2] = Scores [1];
+			Scores [1] = Scores [0];
+			Scores [0] = rezult;
+		}
+		PlayerPrefs.SetFloat ("score91", Scores [0]);
+		PlayerPrefs.SetFloat ("score92", Scores [1]);
+		PlayerPrefs.SetFloat ("score93", Scores [2]);
+
+		for (int i = 0; i < sesionScores.Length; i++) {
+			if (sesionScores[i]!=null)
+				sesionScores[i].text = Scores [i] == float.MaxValue ? "-" : Scores[i].ToString () + "%";
+		}
+	}
+	public void saveNoOfQustns(float rezult1,float rezult)
+	{
+		if (tot_qustns [0] == float.MaxValue && tot_qustns [1] == float.MaxValue && tot_qustns [2] == float.MaxValue)
+		{
+			tot_qustns [0] = rezult;
+			correct_qustns [0] = rezult1;
+		}else if(tot_qustns [2] == float.MaxValue && tot_qustns [1] == float.MaxValue)
+		{
+			tot_qustns [1] = tot_qustns [0];
+			tot_qustns [0] = rezult;
+
+			correct_qustns [1] = correct_qustns [0];
+			correct_qustns [0] = rezult1;
+		}else if(Scores [2] == float.MaxValue)
+		{
+			tot_qustns [2] = tot_qustns [1];
+			tot_qustns [1] = tot_qustns [0];
+			tot_qustns [0] = rezult;
+
+			correct_qustns [2] = correct_qustns [1];
+			correct_qustns [1] = correct_qustns [0];
+			correct_qustns [0] = rezult1;
+		}else
+		{
+			tot_qustns [2] = tot_qustns [1];
+			tot_qustns [1] = tot_qustns [0];
+			tot_qustns [0] = rezult;
+
+			correct_qustns [2] = correct_qustns [1];
+			correct_qustns [1] = correct_qustns [0];
+			correct_qustns [0] = rezult1;
+		}
+		PlayerPrefs.SetFloat ("tot_qustns91", tot_qustns [0]);
+		PlayerPrefs.SetFloat ("tot_qustns92", tot_qustns [1]);
+		PlayerPrefs.SetFloat ("tot_qustns93", tot_qustns [2]);
+		PlayerPrefs.SetFloat ("correct_qustns91", correct_qustns [0]);
+		PlayerPrefs.SetFloat ("correct_qustns92", correct_qustns [1]);
+		PlayerPrefs.SetFloat ("correct_qustns93", correct_qustns [2]);
+
+		for (int i = 0; i < no_of_qustns.Length; i++) {
+			if (no_of_qustns [i] != null)
+				no_of_qustns [i].text = tot_qustns [i] == float.MaxValue ? "-" : correct_qustns[i].ToString () + " of " +tot_qustns[i].ToString ();
+		}
+	}
+
+
+	public void SaveDates(string rezult)
+	{
+		if (date [0] == string.Empty && date [1] == string.Empty && date [2] == string.Empty)
+		{
+			date [0] = rezult;
+		}else if(date [2] == string.Empty && date [1] == string.Empty)
+		{
+			date [1] = date [0];
+			date [0] = rezult;
+		}else if(date [2] == string.Empty)
+		{
+			date [2] = date [1];
+			date [1] = date [0];
+			date [0] = rezult;
+		}else
+		{
+			date [2] = date [1];
+			date [1] = date [0];
+			date [0] = rezult;
+		}
+		PlayerPrefs.SetString ("date91", date [0]);
+		PlayerPrefs.SetString ("date92", date [1]);
+		PlayerPrefs.SetString ("date93", date [2]);
+
+		for (int i = 0; i < date.Length; i++) {
+			if (dates [i] != null)
+				dates [i].text = date [i] == string.Empty ? "-" : date [i];
+		}
+	}   
+
+	public void SaveGalaxyStars(Sprite rezult1,string rezult)
+	{
+		if (stars [0] == string.Empty && stars [1] == string.Empty && stars [2] == string.Empty)
+		{
+			stars [0] = rezult;
+		}else if(stars [2] == string.Empty && stars [1] == string.Empty)
+		{
+			stars [1] = stars [0];
+			stars [0] = rezult;
+		}else if(stars [2] == string.Empty)
+		{
+			stars [2] = stars [1];
+			stars [1] = stars [0];
+			stars [0] = rezult;
+		}else
+		{
+			stars [2] = stars [1];
+			stars [1] = stars [0];
+			stars [0] = rezult;
+		}
+		PlayerPrefs.SetString ("stars91", stars [0]);
+		PlayerPrefs.SetString ("stars92", stars [1]);
+		PlayerPrefs.SetString ("stars93", stars [2]);
+
+		for (int i = 0; i < stars.Length; i++) {
+			if (stars [i] == "done") {
+				Debug.Log("done");
+				if(galaxyStars [i]!=null)
+					galaxyStars [i].GetComponent<Image> ().sprite = rezult1;
+			} else {
+				if(galaxyStars [i]!=null)
+					galaxyStars [i].GetComponent<Image> ().sprite = null;
+			}	
+		}
+		if (stars [0] == "done" || stars [1] == "done" || stars [2] == "done") {
+			if(galaxyStar1 != null)
+			{
+				galaxyStar1.GetComponent<Image> ().sprite = star;
+				galaxyStar1.GetComponent<Image> ().color = Color.white;
+			}	
+		} else {
+			if(galaxyStar1 != null)
+				galaxyStar1.GetComponent<Image> ().sprite = null;
+		}
+
+	}    
+	public void SetTitles(int id)
+	{
+		int i = id;
+		if (i == 630 && titleText1!=null) {
+			titleText1.text = "Punctuation for Items in a Series";
+		} if (i == 631 && titleText1!=null) {
+			titleText1.text = "Perfect Tense Verbs";
+		} if (i == 632 && titleText1!=null) {
+			titleText1.text = "Function of Conjunctions";
+		} if (i == 633 && titleText1!=null) {
+			titleText1.text = "Function of Prepositions Quiz";
+		} if (i == 704 && titleText1!=null) {
+			titleText1.text = "Conjunction, Preposition, Interjection";
+		} if (i == 634 && titleText1!=null) {
+			titleText1.text = "Punctuation for Titles of Works";
+		} if (i == 643 && titleText1!=null) {
+			titleText1.text = "Recognizing Shifts in Verb Tense";
+		} if (i == 645 && titleText1!=null) {
+			titleText1.text = "Verb Tense";
+		} if (i == 635 && titleText1!=null) {
+			titleText1.text = "Antonyms";
+		}if (i == 644 && titleText1!=null) {
+			titleText1.text = "Synonyms";
+		}if (i == 702 && titleText1!=null) {
+			titleText1.text = "Homographs";
+		}if (i == 636 && titleText1!=null) {
+			titleText1.text = "Using Context Clues";
+		}if (i == 637 && titleText1!=null) {
+			titleText1.text = "Vocabulary: Greek and Latin Affixes and Roots";
+		}if (i == 638 && titleText1!=null) {
+			titleText1.text = "Idioms";
+		} if (i == 641 && titleText1!=null) {
+			titleText1.text = "Proverbs";
+		}if (i == 639 && titleText1!=null) {
+			titleText1.text = "Interpreting Metaphors";
+		}if (i == 640 && titleText1!=null) {
+			titleText1.text = "Interpreting Similes";
+		}if (i == 703 && titleText1!=null) {
+			titleText1.text = "Review of Figurative Speech (Simile, Metaphor, Idiom)";
+		}if (i == 1233 && titleText1!=null) {
+			titleText1.text = "Using underlining quotations italics";
+		}if (i == 1220 && titleText1!=null) {
+			titleText1.text = "Spell Grade-Appropriate Words Correctly";
+		}if (i == 1293 && titleText1!=null) {
+			titleText1.text = "Use a Comma to Separate the Rest of the Sentence";
+		}
+	}   
+}

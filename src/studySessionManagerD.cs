@@ -1,0 +1,417 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class studySessionManagerD : MonoBehaviour
+{
+	#region Variables
+	public static studySessionManagerD instance;
+	public Text[] rezultTexts;
+	public float overAllScore;
+	public float lastSessionScore;
+	public static float[] Scores = new float[3];
+	public static float[] tot_qustns = new float[3];
+	public static float[] correct_qustns = new float[3];	
+	public static string[] date = new string[3];
+	public static string[] stars = new string[3];
+	public Text[] dates;
+	public Text[] no_of_qustns;
+	public Text[] sesionScores;
+	public GameObject[] galaxyStars;
+	public GameObject galaxyStar1;
+	public Sprite star;
+	public Text titleText1;
+	public int titleId1;
+	#endregion
+	#region Default Methods
+	void Awake()
+	{
+		titleId1 = StudyPlanManager.question_id;
+		
+		instance = this;
+		if(titleId1 == 637) {
+			SetTitles(titleId1);
+			overAllScore = PlayerPrefs.GetFloat("resultD1",float.MaxValue);
+			lastSessionScore = PlayerPrefs.GetFloat("resultD2",float.MaxValue);
+			rezultTexts[0].text = overAllScore == float.MaxValue ? "-" : overAllScore.ToString() + "%";
+			rezultTexts [1].text = lastSessionScore == float.MaxValue ? "-" : lastSessionScore.ToString () + "%";
+			Scores[0] = PlayerPrefs.GetFloat ("scoreD1",float.MaxValue);
+			Scores[1] = PlayerPrefs.GetFloat ("scoreD2",float.MaxValue);
+			Scores[2] = PlayerPrefs.GetFloat ("scoreD3",float.MaxValue);
+			
+			tot_qustns[0] = PlayerPrefs.GetFloat ("tot_qustnsD1",float.MaxValue);
+			tot_qustns[1] = PlayerPrefs.GetFloat ("tot_qustnsD2",float.MaxValue);
+			tot_qustns[2] = PlayerPrefs.GetFloat ("tot_qustnsD3",float.MaxValue);
+			
+			correct_qustns[0] = PlayerPrefs.GetFloat ("correct_qustnsD1",float.MaxValue);
+			correct_qustns[1] = PlayerPrefs.GetFloat ("correct_qustnsD2",float.MaxValue);
+			correct_qustns[2] = PlayerPrefs.GetFloat ("correct_qustnsD3",float.MaxValue);
+			
+			for (int i=0; i<sesionScores.Length ; i++) 
+			{
+				sesionScores[i].text = Scores[i] == float.MaxValue ? "-" : Scores[i].ToString()+"%";				
+			}
+			for (int i=0; i<no_of_qustns.Length ; i++) 
+			{
+				no_of_qustns[i].text = tot_qustns[i] == float.MaxValue ? "-" : correct_qustns[i].ToString()+ " of " + tot_qustns[i].ToString();				
+			}
+			date[0] = PlayerPrefs.GetString ("dateD1",string.Empty);
+			date[1] = PlayerPrefs.GetString ("dateD2",string.Empty);
+			date[2] = PlayerPrefs.GetString ("dateD3",string.Empty);
+			
+			for (int i=0; i<date.Length ; i++) 
+			{
+				dates[i].text = date[i] ==string.Empty ? "-" : date[i];				
+			}
+			stars[0] = PlayerPrefs.GetString ("starsD1",string.Empty);
+			stars[1] = PlayerPrefs.GetString ("starsD2",string.Empty);
+			stars[2] = PlayerPrefs.GetString ("starsD3",string.Empty);
+			
+			for(int i=0;i<stars.Length;i++)
+			{
+				if(stars[i] =="done")
+				{
+					galaxyStars[i].GetComponent<Image>().sprite=star;
+					galaxyStars[i].GetComponent<Image>().color = Color.white;
+				}else
+				{
+					galaxyStars[i].GetComponent<Image>().sprite=null;
+				}
+			}
+			
+			if(stars[0] =="done" || stars[1] =="done" ||stars[2] =="done")
+			{
+				galaxyStar1.GetComponent<Image>().sprite=star;
+				galaxyStar1.GetComponent<Image>().color = Color.white;
+				studyPlanScoreControllerD.starString="done";
+			}else
+			{
+				galaxyStar1.GetComponent<Image>().sprite=null;
+				studyPlanScoreControllerD.starString="";
+			}
+		}
+	}
+	#endregion
+	#region Custom Methods
+	public void SaveoverAllScore(float rezult)
+	{
+		PlayerPrefs.SetFloat ("resultD1", rezult);
+		if (rezultTexts [0] != null) {
+			rezultTexts [0].text = rezult == float.MaxValue ? "-" : rezult.ToString () + "%";
+		}
+	}
+	public void SavelastSessionScore(float rezult)
+	{
+		PlayerPrefs.SetFloat ("resultD2", rezult);
+		
+		if (rezultTexts [1] != null) {
+			rezultTexts [1].text = rezult == float.MaxValue ? "-" : rezult.ToString () + "%";
+		}
+	}
+	public void onStudySessionClicked()
+	{
+		Application.LoadLevel(3);
+	}
+	public void onArrowClicked()
+	{
+		Application.LoadLevel(1);
+	}
+	public void SaveSessionScores(float rezult)
+	{
+		if (Scores [0] == float.MaxValue && Scores [1] == float.MaxValue && Scores [2] == float.MaxValue) {
+			Scores[0] = rezult;
+		} else if( Scores[2] == float.MaxValue && Scores[1] == float.MaxValue){
+			Scores[1] = Scores[0];
+			Scores[0] = rezult;
+		}
+		else if( Scores[2] == float.MaxValue){
+			Scores[2] = Scores[1];
+			Scores[1] = Scores[0];
+			Scores[0] = rezult;
+		}	
+		else {
+			Scores[2] = Scores[1];
+			Scores[1] = Scores[0];
+			Scores[0] = rezult;
+		}	
+		
+		PlayerPrefs.SetFloat ("scoreD1",Scores[0]);
+		
+		PlayerPrefs.SetFloat ("scoreD2",Scores[1]);
+		
+		PlayerPrefs.SetFloat ("scoreD3",Scores[2]);
+		
+		for (int i=0; i<sesionScores.Length ; i++) 
+		{
+			if(sesionScores [i] != null) {
+				sesionScores[i].text = Scores[i] == float.MaxValue ? "-" : Scores[i].ToString()+"%";
+			}	
+		}
+	}
+	public void saveNoOfQustns(float rezult1, float rezult)
+	{
+		if (tot_qustns [0] == float.MaxValue && tot_qustns [1] == float.MaxValue && tot_qustns [2] == float.MaxValue) {
+			tot_qustns [0] = rezult;
+			correct_qustns[0] = rezult1;
+		} else if (tot_qustns [2] == float.MaxValue && tot_qustns [1] == float.MaxValue) {
+			tot_qustns [1] = tot_qustns [0];
+			tot_qustns [0] = rezult;
+			
+			correct_qustns [1] = correct_qustns [0];
+			correct_qustns [0] = rezult1;
+		} else if (Scores [2] == float.MaxValue) {
+			tot_qustns [2] = tot_qustns [1];
+			tot_qustns [1] = tot_qustns [0];
+			tot_qustns [0] = rezult;
+			
+			correct_qustns [2] = correct_qustns [1];
+			correct_qustns [1] = correct_qustns [0];
+			correct_qustns [0] = rezult1;
+		} else {
+			tot_qustns [2] = tot_qustns [1];
+			tot_qustns [1] = tot_qustns [0];
+			tot_qustns [0] = rezult;
+			
+			correct_qustns [2] = correct_qustns [1];
+			correct_qustns [1] = correct_qustns [0];
+			correct_qustns [0] = rezult1;
+		}	
+		
+		PlayerPrefs.SetFloat ("tot_qustnsD1", tot_qustns [0]);		
+		PlayerPrefs.SetFloat ("tot_qustnsD2", tot_qustns [1]);
+		PlayerPrefs.SetFloat ("tot_qustnsD3", tot_qustns [2]);
+		
+		PlayerPrefs.SetFloat ("correct_qustnsD1", correct_qustns [0]);		
+		PlayerPrefs.SetFloat ("correct_qustnsD2", correct_qustns [1]);
+		PlayerPrefs.SetFloat ("correct_qustnsD3", correct_qustns [2]);
+		
+		for (int i=0; i<no_of_qustns.Length ; i++) 
+		{
+			if (no_of_qustns [i] != null) {
+				no_of_qustns[i].text = tot_qustns[i] == float.MaxValue ? "-" : correct_qustns[i].ToString() + " of " + tot_qustns[i].ToString();
+			}
+		}
+	}
+	public void SaveDates(string rezult)
+	{
+		if (date [0] == string.Empty && date [1] == string.Empty && date [2] == string.Empty) 
+		{
+			date [0] = rezult;
+		} 
+		else if( date [2] == string.Empty && date [1] == string.Empty)
+		{
+			date [1] = date [0];
+			date [0] = rezult;
+		}
+		else if (date [2] == string.Empty) 
+		{
+			date[2] = date[1];
+			date[1] = date[0];
+			date[0] = rezult;
+		} 
+		else 
+		{
+			date[2] = date[1];
+			date[1] = date[0];
+			date[0] = rezult;
+		}	
+		
+		PlayerPrefs.SetString ("dateD1",date[0]);
+		PlayerPrefs.SetString ("dateD2",date[1]);
+		PlayerPrefs.SetString ("dateD3",date[2]);
+		
+		for (int i=0; i<date.Length ; i++) 
+		{
+			if(dates [i] != null) {
+				dates[i].text = date[i] ==string.Empty ? "-" : date[i];
+			}	
+		}
+	}
+	public void SaveGalaxyStars(Sprite rezult1, string rezult)
+	{
+		if (stars [0] == string.Empty && stars [1] == string.Empty && stars [2] == string.Empty) 
+		{
+			stars [0] = rezult;
+		} 
+		else if( stars [2] == string.Empty && stars [1] == string.Empty)
+		{
+			stars [1] =stars [0];
+			stars [0] = rezult;
+		}
+		else if (stars [2] == string.Empty) 
+		{
+			stars[2] = stars[1];
+			stars[1] = stars[0];
+			stars[0] = rezult;
+		} 
+		else 
+		{
+			stars[2] = stars[1];
+			stars[1] = stars[0];
+			stars[0] = rezult;
+		}	
+		
+		PlayerPrefs.SetString ("starsD1",stars[0]);
+		PlayerPrefs.SetString ("starsD2",stars[1]);
+		PlayerPrefs.SetString ("starsD3",stars[2]);
+		
+		for (int i=0; i<stars.Length ; i++) 
+		{
+			if(stars[i] =="done")
+			{
+				if(galaxyStars [i] != null) {
+					galaxyStars[i].GetComponent<Image>().sprite=rezult1;
+				}
+			}else
+			{
+				if(galaxyStars [i] != null) {
+					galaxyStars[i].GetComponent<Image>().sprite=null;
+				}
+			}
+		}		
+		if(stars[0] =="done" || stars[1] =="done" ||stars[2] =="done")
+		{
+			if(galaxyStar1 != null) {
+				galaxyStar1.GetComponent<Image>().sprite=star;
+				galaxyStar1.GetComponent<Image>().color = Color.white;
+			}
+		}else
+		{
+			if(galaxyStar1 != null) {
+				galaxyStar1.GetComponent<Image>().sprite=null;
+			}
+		}
+	}
+	#endregion
+	public void SetTitles(int id)
+	{
+		int cid = id;
+		
+		if(cid==630)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Punctuation for Items in a Series";
+			}
+		}
+		if(cid==631)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Perfect Tense Verbs";
+			}
+		}
+		if(cid==632)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Function of Conjunctions";
+			}
+		}
+		if(cid==633)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Function of Prepositions Quiz";
+			}
+		}
+		if(cid==704)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Conjunction, Preposition, Interjection";
+			}
+		}
+		if(cid==634)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Punctuation for Titles of Works";
+			}
+		}
+		if(cid==643)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Recognizing Shifts in Verb Tense";
+			}
+		}
+		if(cid==645)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Verb Tense";
+			}
+		}
+		if(cid==635)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Antonyms";
+			}
+		}
+		if(cid==644)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Synonyms";
+			}
+		}
+		if(cid==702)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Homographs";
+			}
+		}
+		if(cid==636)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Using Context Clues";
+			}
+		}
+		if(cid==637)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Vocabulary: Greek and Latin Affixes and Roots";
+			}
+		}
+		if(cid==638)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Idioms";
+			}
+		}
+		if(cid==641)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Proverbs";
+			}
+		}
+		if(cid==639)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Interpreting Metaphors";
+			}
+		}
+		if(cid==640)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Interpreting Similes";
+			}
+		}
+		if(cid==703)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Review of Figurative Speech (Simile, Metaphor, Idiom)";
+			}
+		}
+		if(cid==1233)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Using underlining quotations italics";
+			}
+		}
+		if(cid==1220)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Spell Grade-Appropriate Words Correctly";
+			}
+		}
+		if(cid==1293)
+		{
+			if(titleText1 != null) {
+				titleText1.text = "Use a Comma to Separate the Rest of the Sentence";
+			}
+		}
+	}
+	
+	
+}
