@@ -1,0 +1,47 @@
+/*
+ * Stand-in for the MiniJSON plug-in (MiniJSON.Json): not the plug-in, only the members the app's
+ * scripts call, handing on to System.Text.Json. Deserialize gives Dictionary<string, object>,
+ * List<object>, string, long, double, bool or null, and null for text that is not JSON.
+ */
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Encodings.Web;
+using System.Text.Json;
+
+namespace MiniJSON
+{
+    public static class Json
+    {
+        static readonly JsonSerializerOptions options = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
+
+        public static object Deserialize(string json)
+        {
+            if (json == null) return null;
+            try
+            {
+                using var doc = JsonDocument.Parse(json);
+                return Convert(doc.RootElement);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
+        }
+
+        static object Convert(JsonElement e)
+        {
+            switch (e.ValueKind)
+            {
+                case JsonValueKind.Object: return e.EnumerateObject().ToDictionary(p => p.Name, p => Convert(p.Value));
+                case JsonValueKind.Array: return e.EnumerateArray().Select(Convert).ToList();
+                case JsonValueKind.String: return e.GetString();
+                case JsonValueKind.Number: return e.TryGetInt64(out var l) ? (object)l : e.GetDouble();
+                case JsonValueKind.True: return true;
+                case JsonValueKind.False: return false;
+                default: return null;
+            }
+        }
+
+        public static string Serialize(object obj) => JsonSerializer.Serialize(obj, options);
+    }
+}
