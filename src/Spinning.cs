@@ -12,7 +12,7 @@ public class Spinning : MonoBehaviour {
 	void Start()
 	{
 		Debug.Log ("Spinning");
-		startTestRestCall.TestPrepRestCall (2);
+		startTestRestCall.TestPrepRestCall (StudyPlanManager.question_id);
 		
 		circularSilder.fillAmount = 0;
 	}
