@@ -172,14 +172,15 @@ public class Player
         }
     }
 
-    void Load(int scene)
+    /// <summary>Builds and opens a scene: the app's own by its number, or one holding the scripts given.</summary>
+    public void Load(int scene, Type[] holding = null)
     {
         Engine.Waiting.Clear();
         scripts.Clear();
         screen.Clear();
         shared.Clear();
         Scene = scene;
-        foreach (var type in Scenes.Scripts[scene])
+        foreach (var type in holding ?? Scenes.Scripts[scene])
         {
             var go = new GameObject(type.Name, Scenes.Kit.Append(type).ToArray());
             scripts.Add((MonoBehaviour)go.Components.First(type.IsInstanceOfType));
