@@ -21,6 +21,7 @@ public class Player
     readonly Dictionary<string, GameObject> shared = new Dictionary<string, GameObject>();
     readonly Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
     Dictionary<GameObject, State> built;
+    int loads;
 
     /// <summary>Where TestPrepRestScript finds the question server: QUESTION_SERVER_URL, else its own default.</summary>
     public static string ServerUrl = Environment.GetEnvironmentVariable("QUESTION_SERVER_URL");
@@ -45,7 +46,7 @@ public class Player
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
-        var scene = Scene;
+        var loaded = loads;
         var before = Snapshot();
         var urls = Engine.OpenedUrls.Count;
         var purchases = GoogleIAB.Instance().PurchasesAsked.Count;
@@ -66,8 +67,8 @@ public class Player
             return;
         }
         Settle();
-        if (Scene != scene) output.WriteLine("scene " + Scene);
-        Report(Scene != scene ? built : before);
+        if (loads != loaded) output.WriteLine("scene " + Scene);
+        Report(loads != loaded ? built : before);
         foreach (var url in Engine.OpenedUrls.Skip(urls)) output.WriteLine("open " + url);
         foreach (var item in GoogleIAB.Instance().PurchasesAsked.Skip(purchases)) output.WriteLine("purchase asked " + item);
     }
@@ -180,6 +181,7 @@ public class Player
         screen.Clear();
         shared.Clear();
         Scene = scene;
+        loads++;
         foreach (var type in holding ?? Scenes.Scripts[scene])
         {
             var go = new GameObject(type.Name, Scenes.Kit.Append(type).ToArray());
