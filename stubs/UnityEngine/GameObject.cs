@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine's object model (UnityEngine.Object, GameObject, Component,
- * Behaviour, MonoBehaviour): not Unity, only the members the app's scripts call. A GameObject is a
- * named list of components; GetComponent returns null where it lacks one, as Unity does.
+ * MonoBehaviour): not Unity, only the members the app's scripts call. A GameObject is a named list
+ * of components; GetComponent returns null where it lacks one, as Unity does.
  * StartCoroutine runs a coroutine to its first yield and hands the rest to Engine, which the host
  * resumes frame by frame.
  */
@@ -21,7 +21,6 @@ namespace UnityEngine
     {
         readonly List<Component> components = new List<Component>();
         public string tag = "Untagged";
-        public GameObject parent;
         public bool activeSelf { get; private set; } = true;
 
         /// <summary>As the scene file would hold it: the components are there, their Awake not yet run.</summary>
@@ -42,15 +41,8 @@ namespace UnityEngine
             return null;
         }
 
-        public T GetComponentInParent<T>() where T : class
-        {
-            for (var go = this; go != null; go = go.parent)
-            {
-                var found = go.GetComponent<T>();
-                if (found != null) return found;
-            }
-            return null;
-        }
+        /// <summary>The host's scenes are flat, so the search up the parents ends at the object itself.</summary>
+        public T GetComponentInParent<T>() where T : class => GetComponent<T>();
 
         public T AddComponent<T>() where T : Component, new() => (T)AddComponent(typeof(T));
 
@@ -76,13 +68,7 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject;
-        public string tag => gameObject.tag;
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
-    }
-
-    public class Behaviour : Component
-    {
-        public bool enabled = true;
     }
 
     public class Coroutine
@@ -91,7 +77,7 @@ namespace UnityEngine
         internal Coroutine(IEnumerator routine) { this.routine = routine; }
     }
 
-    public class MonoBehaviour : Behaviour
+    public class MonoBehaviour : Component
     {
         public Coroutine StartCoroutine(IEnumerator routine)
         {

@@ -68,7 +68,7 @@ namespace UnityEngine
         public Material material { get; } = new Material();
     }
 
-    public class CanvasGroup : Behaviour
+    public class CanvasGroup : Component
     {
         public float alpha = 1;
         public bool interactable = true;
@@ -76,7 +76,7 @@ namespace UnityEngine
 
     public class AudioClip : Object { }
 
-    public class AudioSource : Behaviour
+    public class AudioSource : Component
     {
         public void PlayOneShot(AudioClip clip, float volumeScale = 1.0f) { }
     }

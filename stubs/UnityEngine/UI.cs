@@ -4,7 +4,7 @@
  */
 namespace UnityEngine.UI
 {
-    public class Selectable : Behaviour
+    public class Selectable : Component
     {
         public bool interactable = true;
     }
@@ -21,17 +21,17 @@ namespace UnityEngine.UI
         public float value;
     }
 
-    public class ScrollRect : Behaviour
+    public class ScrollRect : Component
     {
         public bool vertical = true;
     }
 
-    public class Text : Behaviour
+    public class Text : Component
     {
         public string text = string.Empty;
     }
 
-    public class Image : Behaviour
+    public class Image : Component
     {
         public Sprite sprite;
         public Color color = Color.white;
