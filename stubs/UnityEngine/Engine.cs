@@ -43,17 +43,8 @@ namespace UnityEngine.StandIn
             foreach (var c in Waiting.ToArray())
             {
                 if (!Ready(c.routine.Current)) continue;
-                bool more;
-                try
-                {
-                    more = c.routine.MoveNext();
-                }
-                catch (Exception)
-                {
-                    Waiting.Remove(c);
-                    throw;
-                }
-                if (!more) Waiting.Remove(c);
+                Waiting.Remove(c);
+                if (c.routine.MoveNext()) Waiting.Add(c);
             }
         }
 
