@@ -23,6 +23,9 @@ public sealed class QuestionServer : IDisposable
             WorkingDirectory = build,
             RedirectStandardOutput = true,
         });
+        // Its request log is read and dropped, so that a full pipe never stalls it.
+        process.OutputDataReceived += (_, _) => { };
+        process.BeginOutputReadLine();
         for (var tries = 0; tries < 100 && !Answers(); tries++) Thread.Sleep(100);
     }
 
