@@ -20,7 +20,7 @@ public class QuizTests
         Assert.Contains("hidden Spinning.circularSilder", quiz);
         var problem = q.GetProperty("problem").GetString();
         Assert.Equal(problem.Replace("<br>", "\n").Replace("<u>", "").Replace("</u>", ""), app.Text("TestPrepQuestionComponent.ProblemText"));
-        Assert.Equal(problem.LastIndexOf("<u>"), app.Player.Find("TestPrepQuestionComponent.ProblemText").GetComponent<Underline>().underlineStart);
+        Assert.Equal(System.Math.Max(0, problem.Replace("<br>", "\n").LastIndexOf("<u>")), app.Player.Find("TestPrepQuestionComponent.ProblemText").GetComponent<Underline>().underlineStart);
         Assert.Equal(q.GetProperty("choice1").GetString().Replace("<u>", "").Replace("</u>", ""), app.Text("TestPrepQuestionComponent.choice1Text"));
         Assert.Equal(q.TryGetProperty("choice5", out _), app.Script<TestPrepQuestionComponent>().panel5.activeSelf);
     }
