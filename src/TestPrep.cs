@@ -35,7 +35,8 @@ public class TestPrep : MonoBehaviour
 
     public string Rest(int id) {
 
-        tps = this.gameObject.AddComponent(typeof(TestPrepRestScript)) as TestPrepRestScript;
+        if (tps == null)
+            tps = this.gameObject.AddComponent(typeof(TestPrepRestScript)) as TestPrepRestScript;
 
         tps.RetrievingTestPrep(id);
 

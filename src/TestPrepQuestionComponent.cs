@@ -296,7 +296,7 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				var decodedPart = Convert.ToInt32(numericPart, 10);
 				sourceParts[i] = ((char)decodedPart) + sourceParts[i].Substring(numericPartPosition + 1);
 			}
-			catch { }
+			catch { sourceParts[i] = "&#" + sourceParts[i]; }
 		}
 		return string.Join(string.Empty, sourceParts);
 
@@ -338,7 +338,7 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				var decodedPart = Convert.ToInt32(numericPart, 10);
 				sourceParts[i] = ((char)decodedPart) + sourceParts[i].Substring(numericPartPosition + 1);
 			}
-			catch { }
+			catch { sourceParts[i] = "&#" + sourceParts[i]; }
 		}
 		return string.Join(string.Empty, sourceParts);
 	} 
@@ -1531,11 +1531,11 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				return false;
 			}  
 	}  
-//On retry button in the pop up screen, the last known network state decides whether the pop up stays open
+//On retry button in the pop up screen, the network is checked again to decide whether the pop up stays open
 public void OnRetry()
 {
 		source.PlayOneShot(buttonClickSound);
-		
+		netAvailable = CheckForInternetConnection();
 		if(netAvailable==false)
 		{
 			pop_up_panel.SetActive(true);
@@ -1543,6 +1543,8 @@ public void OnRetry()
 		}
 		else
 		{
+			Canvas1.GetComponent<CanvasGroup>().alpha = 1f;
+			Canvas1.GetComponent<CanvasGroup>().interactable = true;
 			pop_up_panel.SetActive(false);
 		}
 }

@@ -444,7 +444,7 @@ using UnityEngine.UI;
 
 			    catch
 			    {
-
+				    substr[p] = "&#" + substr[p];
 			    }
 		    }
 		    return String.Join (string.Empty, substr);
@@ -486,7 +486,7 @@ using UnityEngine.UI;
 		int end = source.LastIndexOf ("</u>");
 		end=end-3;
 
-		if (start > 0 && end >0) {
+		if (start >= 0 && end >0) {
 			this.ProblemText.GetComponent<Underline> ().underlineStart = start;
 			this.ProblemText.GetComponent<Underline> ().underlineEnd = end;
 			start = 0;
@@ -517,7 +517,7 @@ using UnityEngine.UI;
 
             catch
             {
-
+                substr[p] = "&#" + substr[p];
             }
         }
         return String.Join(string.Empty, substr);
@@ -626,7 +626,7 @@ public void showScorePanel(bool endSessionClick)
 		        correct_qustns.text = no_of_correct_questions.ToString ();
 		        wrong_qustns.text = no_of_wrong_questions.ToString ();
 		        score.text = string.Empty + score_saved.ToString () + "%";
-		        if (currentProblemCount == 10 || endSessionClick) {
+		        if (firstAttempt || endSessionClick) {
 
 		            savingData();
 		        }

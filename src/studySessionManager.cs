@@ -121,7 +121,7 @@ public class studySessionManager:MonoBehaviour{
 	//*****************************************************
 
 	public void SaveoverAllScore(float rezult){
-	    rezultTexts[0].text= (overAllScore == float.MaxValue)?"-":overAllScore.ToString()+"%";
+	    rezultTexts[0].text= (rezult == float.MaxValue)?"-":rezult.ToString()+"%";
 
 		PlayerPrefs.SetFloat("result11",rezult);
 	}
@@ -130,7 +130,7 @@ public class studySessionManager:MonoBehaviour{
 
 	public void SavelastSessionScore(float rezult){
 			PlayerPrefs.SetFloat("result12",rezult);
-		    rezultTexts[1].text= (lastSessionScore == float.MaxValue)?"-":lastSessionScore.ToString()+"%";
+		    rezultTexts[1].text= (rezult == float.MaxValue)?"-":rezult.ToString()+"%";
 	}
 
 	//*****************************************************

@@ -94,13 +94,13 @@ public int titleId1;
 
 	}
 	public void SaveoverAllScore(float rezult){
-		rezultTexts [0].text =overAllScore==float.MaxValue?"-":overAllScore.ToString ()+"%";
+		rezultTexts [0].text =rezult==float.MaxValue?"-":rezult.ToString ()+"%";
 		PlayerPrefs.SetFloat ("result21", rezult);
 	}
 	public void SavelastSessionScore(float rezult){
 
 		PlayerPrefs.SetFloat ("result22", rezult);
-		rezultTexts [1].text =lastSessionScore==float.MaxValue?"-":lastSessionScore.ToString ()+"%";
+		rezultTexts [1].text =rezult==float.MaxValue?"-":rezult.ToString ()+"%";
 	
 	}
 	public void onStudySessionClicked(){

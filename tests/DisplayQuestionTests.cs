@@ -53,4 +53,26 @@ public class DisplayQuestionTests
         Assert.Equal("Question 1 of 1", quiz.question_text.text);
         Assert.Equal("A flock of geese flew by.", quiz.ProblemText.text);
     }
+
+    [Fact]
+    public void FinishingTheFirstAttemptSavesItsScore()
+    {
+        var app = new App(paid: true);
+        app.OpenTopic("onSynonymsClick");
+        app.Player.Load(3, new[] { typeof(displayQuestion) });
+        var quiz = app.Script<displayQuestion>();
+        var questions = new ArrayList();
+        for (var i = 0; i < 160; i++) questions.Add(Question(i, "Which is a noun?", "A"));
+
+        quiz.TestPrepRestCall(691);
+        quiz.DisplayQuestion(questions);
+        for (var i = 0; i < 160; i++)
+        {
+            if (i > 0) quiz.OnNextQuestion();
+            quiz.OnSubmit(quiz.ObjArray[0].gameObject);
+        }
+
+        Assert.True(quiz.result_panel.activeSelf);
+        Assert.Equal(100, PlayerPrefs.GetFloat("result12", 0));
+    }
 }

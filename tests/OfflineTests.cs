@@ -55,7 +55,7 @@ public class OfflineTests : IDisposable
     }
 
     [Fact]
-    public void OfflineTheSessionAndNextQuestionShowThePopUpUntilTheNetworkIsBack()
+    public void OfflineTheSessionAndNextQuestionShowThePopUpUntilRetryFindsTheNetworkBack()
     {
         Do("click Start_Button.OnMouseDown");
         Do("click StudyPlanManager.onIdiomsClick");
@@ -69,6 +69,7 @@ public class OfflineTests : IDisposable
         var next = Do("click TestPrepQuestionComponent.OnNextQuestion");
         var retry = Do("click TestPrepQuestionComponent.OnRetry");
         Online(true);
+        var retried = Do("click TestPrepQuestionComponent.OnRetry");
         var back = Do("click TestPrepQuestionComponent.OnNextQuestion");
 
         Assert.Contains("shown studySessionManager.pop_up_panel", session);
@@ -78,7 +79,7 @@ public class OfflineTests : IDisposable
         Assert.Contains("shown TestPrepQuestionComponent.pop_up_panel", next);
         Assert.DoesNotContain("Question 2", next);
         Assert.DoesNotContain("hidden TestPrepQuestionComponent.pop_up_panel", retry);
-        Assert.Contains("hidden TestPrepQuestionComponent.pop_up_panel", back);
+        Assert.Contains("hidden TestPrepQuestionComponent.pop_up_panel", retried);
         Assert.Contains("Question 2 of 10", back);
     }
 

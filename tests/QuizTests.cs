@@ -81,42 +81,28 @@ public class QuizTests
     }
 
     [Fact]
-    public void RetryKeepsThePopUpOpenWhileTheNetworkIsDown()
-    {
-        var app = new App(paid: true);
-        app.OpenQuiz("onAntonymsClick");
-        var quiz = app.Script<TestPrepQuestionComponent>();
-
-        quiz.netAvailable = false;
-        var offline = app.Do("click TestPrepQuestionComponent.OnRetry");
-        quiz.netAvailable = true;
-        var online = app.Do("click TestPrepQuestionComponent.OnRetry");
-
-        Assert.Contains("shown TestPrepQuestionComponent.pop_up_panel", offline);
-        Assert.Contains("hidden TestPrepQuestionComponent.pop_up_panel", online);
-    }
-
-    [Fact]
     public void PerfectSessionIsSavedAndShownOnTheSessionScreenAndMenu()
     {
         var app = new App(paid: true);
-        app.OpenQuiz("onHomographsClick");
+        app.OpenQuiz("OnPunctuationforItemsinaSeriesClick");
 
         var end = app.AnswerAll(Enumerable.Repeat(true, 10).ToArray());
+        var labels = System.Array.ConvertAll(studySessionManager.instance.rezultTexts, t => t.text);
         var session = app.Do("click TestPrepQuestionComponent.OnBacktoStudyPlanClicked");
         var menu = app.Do("click studySessionManager.onArrowClicked");
 
         Assert.Contains("shown TestPrepQuestionComponent.result_panel", end);
         Assert.Contains("TestPrepQuestionComponent.score = 100%", end);
         Assert.Contains("TestPrepQuestionComponent.total_no_of_qustns = 10", end);
+        Assert.Equal(new[] { "100%", "100%" }, labels);
         Assert.Contains("studySessionManager.rezultTexts[0] = 100%", session);
         Assert.Contains("studySessionManager.rezultTexts[1] = 100%", session);
         Assert.Contains("studySessionManager.no_of_qustns[0] = 10 of 10", session);
         Assert.Contains("studySessionManager.sesionScores[0] = 100%", session);
         Assert.Contains("studySessionManager.galaxyStars[0] sprite = star", session);
         Assert.Contains("studySessionManager.galaxyStar1 sprite = star", session);
-        Assert.Contains("studyPlanScoreControllerB.rezultTexts[0] = 100%", menu);
-        Assert.Contains("studyPlanScoreControllerB.galaxyStar sprite = star", menu);
+        Assert.Contains("studyPlanScoreController.rezultTexts[0] = 100%", menu);
+        Assert.Contains("studyPlanScoreController.galaxyStar sprite = star", menu);
     }
 
     [Fact]
