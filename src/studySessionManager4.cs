@@ -187,7 +187,7 @@ public void saveNoOfQustns(float rezult1, float rezult)
 		correct_qustns [1] = correct_qustns [0];
 		correct_qustns [0] = rezult1;
 
-	} else if (Scores [2] == float.MaxValue) {
+	} else if (tot_qustns [2] == float.MaxValue) {
 
 
 		tot_qustns [2] = tot_qustns [1];

@@ -132,7 +132,7 @@ public class studySessionManagerJ : MonoBehaviour {
             correct_qustns [1] = correct_qustns [0];
             correct_qustns [0] = rezult1;
 
-        } else if (Scores [2] == float.MaxValue) {
+        } else if (tot_qustns [2] == float.MaxValue) {
             tot_qustns [2] = tot_qustns [1];
             tot_qustns [1] = tot_qustns [0];
             tot_qustns [0] = rezult;
