@@ -1,0 +1,455 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class studySessionManagerF : MonoBehaviour
+{
+    public static studySessionManagerF instance;
+    static public float[] Scores = new float[3];
+    static public float[] tot_qustns = new float[3];
+    static public float[] correct_qustns = new float[3];
+    static public string[] date = new string[3];
+    static public string[] stars = new string[3];
+    public Text[] rezultTexts;
+    public float overAllScore;
+    public float lastSessionScore;
+    public Text[] dates;
+    public Text[] no_of_qustns;
+    public Text[] sesionScores;
+    public GameObject[] galaxyStars;
+    public GameObject galaxyStar1;
+    public Sprite star;
+    public Text titleText1;
+    public int titleId1;
+    void Awake()
+    {
+        titleId1 = StudyPlanManager.question_id;
+        instance = this;
+        if (titleId1 == 641)
+        {
+            SetTitles(titleId1);
+            overAllScore = PlayerPrefs.GetFloat("resultF1", float.MaxValue);
+            lastSessionScore = PlayerPrefs.GetFloat("resultF2", float.MaxValue);
+
+            rezultTexts[0].text = (overAllScore == float.MaxValue) ? "-" : overAllScore.ToString() + "%";
+            rezultTexts[1].text = (lastSessionScore == float.MaxValue) ? "-" : lastSessionScore.ToString() + "%";
+
+            //All session scores
+            Scores[0] = PlayerPrefs.GetFloat("scoreF1", float.MaxValue);
+            Scores[1] = PlayerPrefs.GetFloat("scoreF2", float.MaxValue);
+            Scores[2] = PlayerPrefs.GetFloat("scoreF3", float.MaxValue);
+            //Total no. of questions
+            tot_qustns[0] = PlayerPrefs.GetFloat("tot_qustnsF1", float.MaxValue);
+            tot_qustns[1] = PlayerPrefs.GetFloat("tot_qustnsF2", float.MaxValue);
+            tot_qustns[2] = PlayerPrefs.GetFloat("tot_qustnsF3", float.MaxValue);
+            //Correct
+            correct_qustns[0] = PlayerPrefs.GetFloat("correct_qustnsF1", float.MaxValue);
+            correct_qustns[1] = PlayerPrefs.GetFloat("correct_qustnsF2", float.MaxValue);
+            correct_qustns[2] = PlayerPrefs.GetFloat("correct_qustnsF3", float.MaxValue);
+
+            for (int i = 0; i < sesionScores.Length; i++)
+            {
+                sesionScores[i].text = (Scores[i] == float.MaxValue) ? "-" : Scores[i].ToString() + "%";
+            }
+            for (int i = 0; i < no_of_qustns.Length; i++)
+            {
+                no_of_qustns[i].text = (tot_qustns[i] == float.MaxValue) ? "-" : correct_qustns[i].ToString() + " of " + tot_qustns[i].ToString();
+            }
+            //Dates
+            date[0] = PlayerPrefs.GetString("dateF1", string.Empty);
+            date[1] = PlayerPrefs.GetString("dateF2", string.Empty);
+            date[2] = PlayerPrefs.GetString("dateF3", string.Empty);
+            for (int i = 0; i < date.Length; i++)
+            {
+                dates[i].text = (date[i] == string.Empty) ? "-" : date[i];
+            }
+            //Galaxy Stars
+            stars[0] = PlayerPrefs.GetString("starsF1", string.Empty);
+            stars[1] = PlayerPrefs.GetString("starsF2", string.Empty);
+            stars[2] = PlayerPrefs.GetString("starsF3", string.Empty);
+            for (int i = 0; i < stars.Length; i++)
+            {
+                if (stars[i] == "done")
+                {
+                    galaxyStars[i].GetComponent<Image>().sprite = star;
+                    galaxyStars[i].GetComponent<Image>().color = Color.white;
+                }
+                else
+                {
+                    galaxyStars[i].GetComponent<Image>().sprite = null;
+                }
+            }
+            //For first galaxy star
+            if (stars[0] == "done" || stars[1] == "done" || stars[2] == "done")
+            {
+                galaxyStar1.GetComponent<Image>().sprite = star;
+                galaxyStar1.GetComponent<Image>().color = Color.white;
+                studyPlanScoreControllerF.starString = "done";
+            }
+            else
+            {
+                galaxyStar1.GetComponent<Image>().sprite = null;
+                studyPlanScoreControllerF.starString = string.Empty;
+
+            }
+        }
+    }
+    public void SaveoverAllScore(float rezult)
+    {
+        PlayerPrefs.SetFloat("resultF1", rezult);
+        if (rezultTexts[0] != null)
+        {
+            rezultTexts[0].text = (rezult == float.MaxValue) ? "-" : rezult.ToString() + "%";
+        }
+    }
+    public void SavelastSessionScore(float rezult)
+    {
+        PlayerPrefs.SetFloat("resultF2", rezult);
+        if (rezultTexts[1] != null)
+        {
+            rezultTexts[1].text = (rezult == float.MaxValue) ? "-" : rezult.ToString() + "%";
+        }
+    }
+
+    public void onStudySessionClicked()
+    {
+        Application.LoadLevel(3);
+    }
+
+    public void onArrowClicked()
+    {
+        Application.LoadLevel(1);
+    }
+
+    public void SaveSessionScores(float rezult)
+    {
+        if (Scores[0] == float.MaxValue && Scores[1] == float.MaxValue && Scores[2] == float.MaxValue)
+        {
+            Scores[0] = rezult;
+        }
+        else if (Scores[2] == float.MaxValue && Scores[1] == float.MaxValue)
+        {
+            Scores[1] = Scores[0];
+            Scores[0] = rezult;
+        }
+        else if (Scores[2] == float.MaxValue)
+        {
+            Scores[2] = Scores[1];
+            Scores[1] = Scores[0];
+            Scores[0] = rezult;
+        }
+        else
+        {
+            Scores[2] = Scores[1];
+            Scores[1] = Scores[0];
+            Scores[0] = rezult;
+        }
+
+        PlayerPrefs.SetFloat("scoreF1", Scores[0]);
+        PlayerPrefs.SetFloat("scoreF2", Scores[1]);
+        PlayerPrefs.SetFloat("scoreF3", Scores[2]);
+        for (int i = 0; i < sesionScores.Length; i++)
+        {
+            if (sesionScores[i] != null)
+            {
+                sesionScores[i].text = (Scores[i] == float.MaxValue) ? "-" : Scores[i].ToString() + "%";
+            }
+        }
+    }
+    public void saveNoOfQustns(float rezult1, float rezult)
+    {
+        if (tot_qustns[0] == float.MaxValue && tot_qustns[1] == float.MaxValue && tot_qustns[2] == float.MaxValue)
+        {
+            tot_qustns[0] = rezult;
+            correct_qustns[0] = rezult1;
+        }
+        else if (tot_qustns[2] == float.MaxValue && tot_qustns[1] == float.MaxValue)
+        {
+            tot_qustns[1] = tot_qustns[0];
+            tot_qustns[0] = rezult;
+            correct_qustns[1] = correct_qustns[0];
+            correct_qustns[0] = rezult1;
+        }
+        else if (tot_qustns[2] == float.MaxValue)
+        {
+            tot_qustns[2] = tot_qustns[1];
+            tot_qustns[1] = tot_qustns[0];
+            tot_qustns[0] = rezult;
+            correct_qustns[2] = correct_qustns[1];
+            correct_qustns[1] = correct_qustns[0];
+            correct_qustns[0] = rezult1;
+        }
+        else
+        {
+            tot_qustns[2] = tot_qustns[1];
+            tot_qustns[1] = tot_qustns[0];
+            tot_qustns[0] = rezult;
+            correct_qustns[2] = correct_qustns[1];
+            correct_qustns[1] = correct_qustns[0];
+            correct_qustns[0] = rezult1;
+        }
+
+        PlayerPrefs.SetFloat("tot_qustnsF1", tot_qustns[0]);
+        PlayerPrefs.SetFloat("tot_qustnsF2", tot_qustns[1]);
+        PlayerPrefs.SetFloat("tot_qustnsF3", tot_qustns[2]);
+        PlayerPrefs.SetFloat("correct_qustnsF1", correct_qustns[0]);
+        PlayerPrefs.SetFloat("correct_qustnsF2", correct_qustns[1]);
+        PlayerPrefs.SetFloat("correct_qustnsF3", correct_qustns[2]);
+
+        for (int i = 0; i < no_of_qustns.Length; i++)
+        {
+            if (no_of_qustns[i] != null)
+            {
+                no_of_qustns[i].text = (tot_qustns[i] == float.MaxValue) ? "-" : correct_qustns[i].ToString() + " of " + tot_qustns[i].ToString();
+            }
+        }
+    }
+
+    public void SaveDates(string rezult)
+    {
+        if (date[0] == string.Empty && date[1] == string.Empty && date[2] == string.Empty)
+        {
+            date[0] = rezult;
+        }
+        else if (date[2] == string.Empty && date[1] == string.Empty)
+        {
+            date[1] = date[0];
+            date[0] = rezult;
+        }
+        else if (date[2] == string.Empty)
+        {
+            date[2] = date[1];
+            date[1] = date[0];
+            date[0] = rezult;
+        }
+        else
+        {
+            date[2] = date[1];
+            date[1] = date[0];
+            date[0] = rezult;
+        }
+
+        PlayerPrefs.SetString("dateF1", date[0]);
+        PlayerPrefs.SetString("dateF2", date[1]);
+        PlayerPrefs.SetString("dateF3", date[2]);
+        for (int i = 0; i < date.Length; i++)
+        {
+            if (dates[i] != null)
+            {
+                dates[i].text = (date[i] == string.Empty) ? "-" : date[i];
+            }
+        }
+    }
+    public void SaveGalaxyStars(Sprite rezult1, string rezult)
+    {
+        if (stars[0] == string.Empty && stars[1] == string.Empty && stars[2] == string.Empty)
+        {
+            stars[0] = rezult;
+        }
+        else if (stars[2] == string.Empty && stars[1] == string.Empty)
+        {
+            stars[1] = stars[0];
+            stars[0] = rezult;
+        }
+        else if (stars[2] == string.Empty)
+        {
+            stars[2] = stars[1];
+            stars[1] = stars[0];
+            stars[0] = rezult;
+        }
+        else
+        {
+            stars[2] = stars[1];
+            stars[1] = stars[0];
+            stars[0] = rezult;
+        }
+
+        PlayerPrefs.SetString("starsF1", stars[0]);
+        PlayerPrefs.SetString("starsF2", stars[1]);
+        PlayerPrefs.SetString("starsF3", stars[2]);
+        for (int i = 0; i < stars.Length; i++)
+        {
+            if (stars[i] == "done")
+            {
+                if (galaxyStars[i] != null)
+                {
+                    galaxyStars[i].GetComponent<Image>().sprite = rezult1;
+                }
+            }
+            else
+            {
+                if (galaxyStars[i] != null)
+                {
+                    galaxyStars[i].GetComponent<Image>().sprite = null;
+                }
+            }
+        }
+        //For first galaxy star
+        if (stars[0] == "done" || stars[1] == "done" || stars[2] == "done")
+        {
+            if (galaxyStar1 != null)
+            {
+                galaxyStar1.GetComponent<Image>().sprite = star;
+                galaxyStar1.GetComponent<Image>().color = Color.white;
+            }
+        }
+        else
+        {
+            if (galaxyStar1 != null)
+            {
+                galaxyStar1.GetComponent<Image>().sprite = null;
+            }
+        }
+    }
+    public void SetTitles(int id)
+    {
+        int id1 = id;
+        if (id1 == 630)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Punctuation for Items in a Series";
+            }
+        }
+        if (id1 == 631)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Perfect Tense Verbs";
+            }
+        }
+        if (id1 == 632)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Function of Conjunctions";
+            }
+        }
+        if (id1 == 633)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Function of Prepositions Quiz";
+            }
+        }
+        if (id1 == 704)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Conjunction, Preposition, Interjection";
+            }
+        }
+        if (id1 == 634)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Punctuation for Titles of Works";
+            }
+        }
+        if (id1 == 643)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Recognizing Shifts in Verb Tense";
+            }
+        }
+        if (id1 == 645)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Verb Tense";
+            }
+        }
+        if (id1 == 635)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Antonyms";
+            }
+        }
+        if (id1 == 644)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Synonyms";
+            }
+        }
+        if (id1 == 702)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Homographs";
+            }
+        }
+        if (id1 == 636)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Using Context Clues";
+            }
+        }
+        if (id1 == 637)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Vocabulary: Greek and Latin Affixes and Roots";
+            }
+        }
+        if (id1 == 638)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Idioms";
+            }
+        }
+        if (id1 == 641)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Proverbs";
+            }
+        }
+        if (id1 == 639)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Interpreting Metaphors";
+            }
+        }
+        if (id1 == 640)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Interpreting Similes";
+            }
+        }
+        if (id1 == 703)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Review of Figurative Speech (Simile, Metaphor, Idiom)";
+            }
+        }
+        if (id1 == 1233)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Using underlining quotations italics";
+            }
+        }
+        if (id1 == 1220)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Spell Grade-Appropriate Words Correctly";
+            }
+        }
+        if (id1 == 1293)
+        {
+            if (titleText1 != null)
+            {
+                titleText1.text = "Use a Comma to Separate the Rest of the Sentence";
+            }
+        }
+    }
+}
