@@ -121,8 +121,7 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		{
 			currentProblemCount = questionPrepList.Count;
 		}
-		int p=currentProblem+1;
-		question_text.text="Question "+(p)+" of "+(currentProblemCount);
+		question_text.text="Question "+(currentProblem+1)+" of "+(currentProblemCount);
 		string problem=string.Empty;
 		string choice1=string.Empty;
 		string choice2=string.Empty;
@@ -130,47 +129,47 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		string choice4=string.Empty;
 		string choice5=string.Empty;
 		questionPrepList1=questionPrepList;
-		QuestionPrepBean ar=new QuestionPrepBean();
+		QuestionPrepBean questionPrepBean;
 		if(currentProblem==0 && firstAttempt){
 			shuffledArray=shufflingArray(questionPrepList.Count);
 		}else if(currentProblem==0 && !firstAttempt){
 			shuffledArray=	shufflingArray(currentProblemCount);
 		}
-		ar=(QuestionPrepBean)questionPrepList[shuffledArray[currentProblem]];
-		tpbo1=ar;
-		problem = DecodeHtmlChars1(ar.getProblem(),ProblemText);
+		questionPrepBean=(QuestionPrepBean)questionPrepList[shuffledArray[currentProblem]];
+		tpbo1=questionPrepBean;
+		problem = DecodeHtmlChars1(questionPrepBean.getProblem(),ProblemText);
 		Debug.Log("tpbo1.getExplained ()....."+tpbo1.getExplained ());
 		byte[] bytes = Encoding.UTF8.GetBytes(problem);
 		problem = Encoding.UTF8.GetString(bytes);
 		problem = Regex.Unescape(problem);
 		ProblemText.GetComponent<Text>().text=problem;
-		if (ar.getChoice1()==null&&ar.getChoice1imageFileName() == null)
+		if (questionPrepBean.getChoice1()==null&&questionPrepBean.getChoice1imageFileName() == null)
 			panel1.SetActive (false);
 		
-		if (ar.getChoice2()==null&&ar.getChoice2imageFileName() == null)
+		if (questionPrepBean.getChoice2()==null&&questionPrepBean.getChoice2imageFileName() == null)
 			panel2.SetActive (false);
 		
-		if (ar.getChoice3()==null&&ar.getChoice3imageFileName() == null)
+		if (questionPrepBean.getChoice3()==null&&questionPrepBean.getChoice3imageFileName() == null)
 			panel3.SetActive (false);
-		if (ar.getChoice4()==null&&ar.getChoice4imageFileName() == null)
+		if (questionPrepBean.getChoice4()==null&&questionPrepBean.getChoice4imageFileName() == null)
 			panel4.SetActive (false);
-		if (ar.getChoice5()==null&&ar.getChoice5imageFileName() == null)
+		if (questionPrepBean.getChoice5()==null&&questionPrepBean.getChoice5imageFileName() == null)
 			panel5.SetActive (false);
 
 
-		if (ar.getChoice1imageFileName () == null &&
-		    ar.getChoice2imageFileName () == null &&
-		    ar.getChoice3imageFileName () == null &&
-		    ar.getChoice4imageFileName () == null &&
-		    ar.getChoice5imageFileName () == null) {
+		if (questionPrepBean.getChoice1imageFileName () == null &&
+		    questionPrepBean.getChoice2imageFileName () == null &&
+		    questionPrepBean.getChoice3imageFileName () == null &&
+		    questionPrepBean.getChoice4imageFileName () == null &&
+		    questionPrepBean.getChoice5imageFileName () == null) {
 
 			for (int i = 0; i < ObjArray.Length; i++)
 				ObjArray [i].GetComponent<Button> ().interactable = true;
 		}
 		
 
-		if(ar.getChoice1()!=null){
-			choice1 =DecodeHtmlChars1(ar.getChoice1().Trim(),choice1Text);
+		if(questionPrepBean.getChoice1()!=null){
+			choice1 =DecodeHtmlChars1(questionPrepBean.getChoice1().Trim(),choice1Text);
 			choice1Text.gameObject.SetActive(true);
 				panel1.SetActive (true);
 			choice1Text.GetComponent<Text>().text=choice1;
@@ -178,9 +177,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		}else{
 			choice1Text.gameObject.SetActive(false);
 		}
-		if(ar.getChoice2()!=null){
+		if(questionPrepBean.getChoice2()!=null){
 			
-			choice2 =DecodeHtmlChars1(ar.getChoice2().Trim(),choice2Text);
+			choice2 =DecodeHtmlChars1(questionPrepBean.getChoice2().Trim(),choice2Text);
 			choice2Text.gameObject.SetActive(true);
 				panel2.SetActive (true);
 			choice2Text.GetComponent<Text>().text=choice2;
@@ -188,8 +187,8 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		}else{
 			choice2Text.gameObject.SetActive(false);
 		}
-		if(ar.getChoice3()!=null){
-			choice3 =DecodeHtmlChars1(ar.getChoice3().Trim(),choice3Text);
+		if(questionPrepBean.getChoice3()!=null){
+			choice3 =DecodeHtmlChars1(questionPrepBean.getChoice3().Trim(),choice3Text);
 			choice3Text.gameObject.SetActive(true);
 				panel3.SetActive (true);
 			choice3Text.GetComponent<Text>().text=choice3;
@@ -197,8 +196,8 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		}else{
 			choice3Text.gameObject.SetActive(false);
 		}
-		if(ar.getChoice4()!=null){
-			choice4 =DecodeHtmlChars1(ar.getChoice4().Trim(),choice4Text);
+		if(questionPrepBean.getChoice4()!=null){
+			choice4 =DecodeHtmlChars1(questionPrepBean.getChoice4().Trim(),choice4Text);
 			choice4Text.gameObject.SetActive(true);
 				panel4.SetActive (true);
 			choice4Text.GetComponent<Text>().text=choice4;
@@ -206,8 +205,8 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		}else{
 			choice4Text.gameObject.SetActive(false);
 		}
-		if(ar.getChoice5()!=null){
-			choice5 =DecodeHtmlChars1(ar.getChoice5().Trim(),choice5Text);
+		if(questionPrepBean.getChoice5()!=null){
+			choice5 =DecodeHtmlChars1(questionPrepBean.getChoice5().Trim(),choice5Text);
 			choice5Text.gameObject.SetActive(true);
 				panel5.SetActive (true);
 			choice5Text.GetComponent<Text>().text=choice5;
@@ -215,69 +214,69 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		}else{
 			choice5Text.gameObject.SetActive(false);
 		}
-		if (ar.getProblemimageFileName() != null) {
+		if (questionPrepBean.getProblemimageFileName() != null) {
 			problemImage.gameObject.SetActive(true);
-			Url = ar.getProblemimageFileName().Trim();
+			Url = questionPrepBean.getProblemimageFileName().Trim();
 			StartCoroutine(LoadImage(problemImage, Url));
 		} else {
 			problemImage.gameObject.SetActive(false);
 		}
-		if(ar.getChoice1imageFileName() != null || ar.getChoice1imageFileName()==" "){
+		if(questionPrepBean.getChoice1imageFileName() != null || questionPrepBean.getChoice1imageFileName()==" "){
 			panel1.SetActive (true);
 			choice1Image.gameObject.SetActive(true);
-			Url = ar.getChoice1imageFileName().Trim();
+			Url = questionPrepBean.getChoice1imageFileName().Trim();
 			StartCoroutine(LoadImage(choice1Image, Url));
 		}else{
 			choice1Image.gameObject.SetActive(false);
 		}
-		if(ar.getChoice2imageFileName() != null || ar.getChoice2imageFileName()==" " ){
+		if(questionPrepBean.getChoice2imageFileName() != null || questionPrepBean.getChoice2imageFileName()==" " ){
 			panel2.SetActive (true);
 			choice2Image.gameObject.SetActive(true);
-			Url = ar.getChoice2imageFileName().Trim();
+			Url = questionPrepBean.getChoice2imageFileName().Trim();
 			StartCoroutine(LoadImage(choice2Image, Url));
 		} else {
 			choice2Image.gameObject.SetActive(false);
 		}
-		if(ar.getChoice3imageFileName() != null|| ar.getChoice3imageFileName()==" "){
+		if(questionPrepBean.getChoice3imageFileName() != null|| questionPrepBean.getChoice3imageFileName()==" "){
 			panel3.SetActive (true);
 			choice3Image.gameObject.SetActive(true);
-			Url = ar.getChoice3imageFileName().Trim();
+			Url = questionPrepBean.getChoice3imageFileName().Trim();
 			StartCoroutine(LoadImage(choice3Image, Url));
 		} else {
 			choice3Image.gameObject.SetActive(false);
 		}
-		if(ar.getChoice4imageFileName() != null || ar.getChoice4imageFileName() == " " ){
+		if(questionPrepBean.getChoice4imageFileName() != null || questionPrepBean.getChoice4imageFileName() == " " ){
 			panel4.SetActive (true);
 			choice4Image.gameObject.SetActive(true);
-			Url = ar.getChoice4imageFileName().Trim();
+			Url = questionPrepBean.getChoice4imageFileName().Trim();
 			StartCoroutine(LoadImage(choice4Image, Url));
 		} else {
 			choice4Image.gameObject.SetActive(false);
 		}
-		if(ar.getChoice5imageFileName() != null || ar.getChoice5imageFileName() == " " ){
+		if(questionPrepBean.getChoice5imageFileName() != null || questionPrepBean.getChoice5imageFileName() == " " ){
 			panel5.SetActive (true);
 			choice5Image.gameObject.SetActive(true);
-			Url = ar.getChoice5imageFileName().Trim();
+			Url = questionPrepBean.getChoice5imageFileName().Trim();
 			StartCoroutine(LoadImage(choice5Image, Url));
 		} else {
 			choice5Image.gameObject.SetActive(false);
 		}	
-		correctAnswer=ar.getAnswer();
-		if(ar.getExplainedimageFileName()!=null){
+		correctAnswer=questionPrepBean.getAnswer();
+		if(questionPrepBean.getExplainedimageFileName()!=null){
 			explanationImage.gameObject.SetActive(true);
-			Url=ar.getExplainedimageFileName().Trim();
+			Url=questionPrepBean.getExplainedimageFileName().Trim();
 			StartCoroutine(LoadImage(explanationImage, Url));
 		}
-		if (ar.getProblemimageFileName () == null &&
-		   ar.getChoice1imageFileName () == null &&
-		   ar.getChoice2imageFileName () == null &&
-		   ar.getChoice3imageFileName () == null &&
-		   ar.getChoice4imageFileName () == null) {
+		if (questionPrepBean.getProblemimageFileName () == null &&
+		   questionPrepBean.getChoice1imageFileName () == null &&
+		   questionPrepBean.getChoice2imageFileName () == null &&
+		   questionPrepBean.getChoice3imageFileName () == null &&
+		   questionPrepBean.getChoice4imageFileName () == null) {
 			circularSilder.gameObject.SetActive(false);
 			mainPanel.SetActive(true);
 			scrollView.GetComponent<ScrollRect>().vertical=true;
 		}
-		QuestionId = ar.getId();
+		QuestionId = questionPrepBean.getId();
 	}
 	//	 function to convert html characters to string  from rest url response 
 	public static string DecodeHtmlChars(string source)
@@ -471,8 +470,7 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		no_of_wrong_questions++;
 	}
 	private void scoreCaluclation() {
-		int ii = currentProblem;
-		score_saved=(no_of_correct_questions*100)/ii;
+		score_saved=(no_of_correct_questions*100)/currentProblem;
 	}
 	public void showScorePanel(bool endSessionClick){
 		source.PlayOneShot(buttonClickSound);
@@ -494,8 +492,8 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 			total_no_of_qustns.text=currentProblem.ToString();
 			correct_qustns.text=no_of_correct_questions.ToString();
 			wrong_qustns.text=no_of_wrong_questions.ToString();
-			score.text=(string.Empty+(score_saved.ToString()+"%"));
-			if(firstAttempt || (firstAttempt && endSessionClick))
+			score.text=score_saved+"%";
+			if(firstAttempt)
 			{
 				savingData();
 			}
@@ -987,7 +985,7 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		this.gameObject.GetComponent<Renderer>().material.SetTexture(0, texture);
 		img = texture;
 		Rect rec = new Rect (0, 0, img.width, img.height); 
-		image.GetComponent<Image>().sprite=Sprite.Create(img, rec, new Vector2(0, 0), 40f);
+		image.GetComponent<Image>().sprite=Sprite.Create(img, rec, Vector2.zero, 40f);
 		circularSilder.gameObject.SetActive(false);
 		mainPanel.SetActive(true);
 		for (int i = 0; i < ObjArray.Length; i++)
@@ -1007,7 +1005,7 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 		_shuffledArray=new int[len];
 		for (int i= 0; i < len; i++)
 		{
-			_array[i]=i+0;
+			_array[i]=i;
 		}
 		_shuffledArray = _array;
 
@@ -1077,9 +1075,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager.correct_qustns[1]=0f;
 			if(studySessionManager.correct_qustns[2]==float.MaxValue)
 				studySessionManager.correct_qustns[2]=0f;
-			float aa=studySessionManager.tot_qustns[0]+studySessionManager.tot_qustns[1]+studySessionManager.tot_qustns[2];
-			float bb=studySessionManager.correct_qustns[0]+studySessionManager.correct_qustns[1]+studySessionManager.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager.tot_qustns[0]+studySessionManager.tot_qustns[1]+studySessionManager.tot_qustns[2];
+			float correctQuestions=studySessionManager.correct_qustns[0]+studySessionManager.correct_qustns[1]+studySessionManager.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==631)
@@ -1096,9 +1094,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager2.correct_qustns[1]=0f;
 			if(studySessionManager2.correct_qustns[2]==float.MaxValue)
 				studySessionManager2.correct_qustns[2]=0f;
-			float aa=studySessionManager2.tot_qustns[0]+studySessionManager2.tot_qustns[1]+studySessionManager2.tot_qustns[2];
-			float bb=studySessionManager2.correct_qustns[0]+studySessionManager2.correct_qustns[1]+studySessionManager2.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager2.tot_qustns[0]+studySessionManager2.tot_qustns[1]+studySessionManager2.tot_qustns[2];
+			float correctQuestions=studySessionManager2.correct_qustns[0]+studySessionManager2.correct_qustns[1]+studySessionManager2.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==632)
@@ -1115,9 +1113,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager3.correct_qustns[1]=0f;
 			if(studySessionManager3.correct_qustns[2]==float.MaxValue)
 				studySessionManager3.correct_qustns[2]=0f;
-			float aa=studySessionManager3.tot_qustns[0]+studySessionManager3.tot_qustns[1]+studySessionManager3.tot_qustns[2];
-			float bb=studySessionManager3.correct_qustns[0]+studySessionManager3.correct_qustns[1]+studySessionManager3.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager3.tot_qustns[0]+studySessionManager3.tot_qustns[1]+studySessionManager3.tot_qustns[2];
+			float correctQuestions=studySessionManager3.correct_qustns[0]+studySessionManager3.correct_qustns[1]+studySessionManager3.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==633)
@@ -1134,9 +1132,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager4.correct_qustns[1]=0f;
 			if(studySessionManager4.correct_qustns[2]==float.MaxValue)
 				studySessionManager4.correct_qustns[2]=0f;
-			float aa=studySessionManager4.tot_qustns[0]+studySessionManager4.tot_qustns[1]+studySessionManager4.tot_qustns[2];
-			float bb=studySessionManager4.correct_qustns[0]+studySessionManager4.correct_qustns[1]+studySessionManager4.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager4.tot_qustns[0]+studySessionManager4.tot_qustns[1]+studySessionManager4.tot_qustns[2];
+			float correctQuestions=studySessionManager4.correct_qustns[0]+studySessionManager4.correct_qustns[1]+studySessionManager4.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==704)
@@ -1153,9 +1151,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager5.correct_qustns[1]=0f;
 			if(studySessionManager5.correct_qustns[2]==float.MaxValue)
 				studySessionManager5.correct_qustns[2]=0f;
-			float aa=studySessionManager5.tot_qustns[0]+studySessionManager5.tot_qustns[1]+studySessionManager5.tot_qustns[2];
-			float bb=studySessionManager5.correct_qustns[0]+studySessionManager5.correct_qustns[1]+studySessionManager5.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager5.tot_qustns[0]+studySessionManager5.tot_qustns[1]+studySessionManager5.tot_qustns[2];
+			float correctQuestions=studySessionManager5.correct_qustns[0]+studySessionManager5.correct_qustns[1]+studySessionManager5.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==634)
@@ -1172,9 +1170,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager6.correct_qustns[1]=0f;
 			if(studySessionManager6.correct_qustns[2]==float.MaxValue)
 				studySessionManager6.correct_qustns[2]=0f;
-			float aa=studySessionManager6.tot_qustns[0]+studySessionManager6.tot_qustns[1]+studySessionManager6.tot_qustns[2];
-			float bb=studySessionManager6.correct_qustns[0]+studySessionManager6.correct_qustns[1]+studySessionManager6.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager6.tot_qustns[0]+studySessionManager6.tot_qustns[1]+studySessionManager6.tot_qustns[2];
+			float correctQuestions=studySessionManager6.correct_qustns[0]+studySessionManager6.correct_qustns[1]+studySessionManager6.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==643)
@@ -1191,9 +1189,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager7.correct_qustns[1]=0f;
 			if(studySessionManager7.correct_qustns[2]==float.MaxValue)
 				studySessionManager7.correct_qustns[2]=0f;
-			float aa=studySessionManager7.tot_qustns[0]+studySessionManager7.tot_qustns[1]+studySessionManager7.tot_qustns[2];
-			float bb=studySessionManager7.correct_qustns[0]+studySessionManager7.correct_qustns[1]+studySessionManager7.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager7.tot_qustns[0]+studySessionManager7.tot_qustns[1]+studySessionManager7.tot_qustns[2];
+			float correctQuestions=studySessionManager7.correct_qustns[0]+studySessionManager7.correct_qustns[1]+studySessionManager7.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==645)
@@ -1210,9 +1208,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager8.correct_qustns[1]=0f;
 			if(studySessionManager8.correct_qustns[2]==float.MaxValue)
 				studySessionManager8.correct_qustns[2]=0f;
-			float aa=studySessionManager8.tot_qustns[0]+studySessionManager8.tot_qustns[1]+studySessionManager8.tot_qustns[2];
-			float bb=studySessionManager8.correct_qustns[0]+studySessionManager8.correct_qustns[1]+studySessionManager8.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager8.tot_qustns[0]+studySessionManager8.tot_qustns[1]+studySessionManager8.tot_qustns[2];
+			float correctQuestions=studySessionManager8.correct_qustns[0]+studySessionManager8.correct_qustns[1]+studySessionManager8.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==635)
@@ -1229,9 +1227,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManager9.correct_qustns[1]=0f;
 			if(studySessionManager9.correct_qustns[2]==float.MaxValue)
 				studySessionManager9.correct_qustns[2]=0f;
-			float aa=studySessionManager9.tot_qustns[0]+studySessionManager9.tot_qustns[1]+studySessionManager9.tot_qustns[2];
-			float bb=studySessionManager9.correct_qustns[0]+studySessionManager9.correct_qustns[1]+studySessionManager9.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManager9.tot_qustns[0]+studySessionManager9.tot_qustns[1]+studySessionManager9.tot_qustns[2];
+			float correctQuestions=studySessionManager9.correct_qustns[0]+studySessionManager9.correct_qustns[1]+studySessionManager9.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==644)
@@ -1248,9 +1246,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerA.correct_qustns[1]=0f;
 			if(studySessionManagerA.correct_qustns[2]==float.MaxValue)
 				studySessionManagerA.correct_qustns[2]=0f;
-			float aa=studySessionManagerA.tot_qustns[0]+studySessionManagerA.tot_qustns[1]+studySessionManagerA.tot_qustns[2];
-			float bb=studySessionManagerA.correct_qustns[0]+studySessionManagerA.correct_qustns[1]+studySessionManagerA.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerA.tot_qustns[0]+studySessionManagerA.tot_qustns[1]+studySessionManagerA.tot_qustns[2];
+			float correctQuestions=studySessionManagerA.correct_qustns[0]+studySessionManagerA.correct_qustns[1]+studySessionManagerA.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==702)
@@ -1267,9 +1265,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerB.correct_qustns[1]=0f;
 			if(studySessionManagerB.correct_qustns[2]==float.MaxValue)
 				studySessionManagerB.correct_qustns[2]=0f;
-			float aa=studySessionManagerB.tot_qustns[0]+studySessionManagerB.tot_qustns[1]+studySessionManagerB.tot_qustns[2];
-			float bb=studySessionManagerB.correct_qustns[0]+studySessionManagerB.correct_qustns[1]+studySessionManagerB.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerB.tot_qustns[0]+studySessionManagerB.tot_qustns[1]+studySessionManagerB.tot_qustns[2];
+			float correctQuestions=studySessionManagerB.correct_qustns[0]+studySessionManagerB.correct_qustns[1]+studySessionManagerB.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==636)
@@ -1286,9 +1284,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerC.correct_qustns[1]=0f;
 			if(studySessionManagerC.correct_qustns[2]==float.MaxValue)
 				studySessionManagerC.correct_qustns[2]=0f;
-			float aa=studySessionManagerC.tot_qustns[0]+studySessionManagerC.tot_qustns[1]+studySessionManagerC.tot_qustns[2];
-			float bb=studySessionManagerC.correct_qustns[0]+studySessionManagerC.correct_qustns[1]+studySessionManagerC.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerC.tot_qustns[0]+studySessionManagerC.tot_qustns[1]+studySessionManagerC.tot_qustns[2];
+			float correctQuestions=studySessionManagerC.correct_qustns[0]+studySessionManagerC.correct_qustns[1]+studySessionManagerC.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==637)
@@ -1305,9 +1303,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerD.correct_qustns[1]=0f;
 			if(studySessionManagerD.correct_qustns[2]==float.MaxValue)
 				studySessionManagerD.correct_qustns[2]=0f;
-			float aa=studySessionManagerD.tot_qustns[0]+studySessionManagerD.tot_qustns[1]+studySessionManagerD.tot_qustns[2];
-			float bb=studySessionManagerD.correct_qustns[0]+studySessionManagerD.correct_qustns[1]+studySessionManagerD.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerD.tot_qustns[0]+studySessionManagerD.tot_qustns[1]+studySessionManagerD.tot_qustns[2];
+			float correctQuestions=studySessionManagerD.correct_qustns[0]+studySessionManagerD.correct_qustns[1]+studySessionManagerD.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==638)
@@ -1324,9 +1322,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerE.correct_qustns[1]=0f;
 			if(studySessionManagerE.correct_qustns[2]==float.MaxValue)
 				studySessionManagerE.correct_qustns[2]=0f;
-			float aa=studySessionManagerE.tot_qustns[0]+studySessionManagerE.tot_qustns[1]+studySessionManagerE.tot_qustns[2];
-			float bb=studySessionManagerE.correct_qustns[0]+studySessionManagerE.correct_qustns[1]+studySessionManagerE.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerE.tot_qustns[0]+studySessionManagerE.tot_qustns[1]+studySessionManagerE.tot_qustns[2];
+			float correctQuestions=studySessionManagerE.correct_qustns[0]+studySessionManagerE.correct_qustns[1]+studySessionManagerE.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==641)
@@ -1343,9 +1341,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerF.correct_qustns[1]=0f;
 			if(studySessionManagerF.correct_qustns[2]==float.MaxValue)
 				studySessionManagerF.correct_qustns[2]=0f;
-			float aa=studySessionManagerF.tot_qustns[0]+studySessionManagerF.tot_qustns[1]+studySessionManagerF.tot_qustns[2];
-			float bb=studySessionManagerF.correct_qustns[0]+studySessionManagerF.correct_qustns[1]+studySessionManagerF.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerF.tot_qustns[0]+studySessionManagerF.tot_qustns[1]+studySessionManagerF.tot_qustns[2];
+			float correctQuestions=studySessionManagerF.correct_qustns[0]+studySessionManagerF.correct_qustns[1]+studySessionManagerF.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==639)
@@ -1362,9 +1360,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerG.correct_qustns[1]=0f;
 			if(studySessionManagerG.correct_qustns[2]==float.MaxValue)
 				studySessionManagerG.correct_qustns[2]=0f;
-			float aa=studySessionManagerG.tot_qustns[0]+studySessionManagerG.tot_qustns[1]+studySessionManagerG.tot_qustns[2];
-			float bb=studySessionManagerG.correct_qustns[0]+studySessionManagerG.correct_qustns[1]+studySessionManagerG.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerG.tot_qustns[0]+studySessionManagerG.tot_qustns[1]+studySessionManagerG.tot_qustns[2];
+			float correctQuestions=studySessionManagerG.correct_qustns[0]+studySessionManagerG.correct_qustns[1]+studySessionManagerG.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==640)
@@ -1381,9 +1379,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerH.correct_qustns[1]=0f;
 			if(studySessionManagerH.correct_qustns[2]==float.MaxValue)
 				studySessionManagerH.correct_qustns[2]=0f;
-			float aa=studySessionManagerH.tot_qustns[0]+studySessionManagerH.tot_qustns[1]+studySessionManagerH.tot_qustns[2];
-			float bb=studySessionManagerH.correct_qustns[0]+studySessionManagerH.correct_qustns[1]+studySessionManagerH.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerH.tot_qustns[0]+studySessionManagerH.tot_qustns[1]+studySessionManagerH.tot_qustns[2];
+			float correctQuestions=studySessionManagerH.correct_qustns[0]+studySessionManagerH.correct_qustns[1]+studySessionManagerH.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==703)
@@ -1400,9 +1398,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerI.correct_qustns[1]=0f;
 			if(studySessionManagerI.correct_qustns[2]==float.MaxValue)
 				studySessionManagerI.correct_qustns[2]=0f;
-			float aa=studySessionManagerI.tot_qustns[0]+studySessionManagerI.tot_qustns[1]+studySessionManagerI.tot_qustns[2];
-			float bb=studySessionManagerI.correct_qustns[0]+studySessionManagerI.correct_qustns[1]+studySessionManagerI.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerI.tot_qustns[0]+studySessionManagerI.tot_qustns[1]+studySessionManagerI.tot_qustns[2];
+			float correctQuestions=studySessionManagerI.correct_qustns[0]+studySessionManagerI.correct_qustns[1]+studySessionManagerI.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==1233)
@@ -1419,9 +1417,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerJ.correct_qustns[1]=0f;
 			if(studySessionManagerJ.correct_qustns[2]==float.MaxValue)
 				studySessionManagerJ.correct_qustns[2]=0f;
-			float aa=studySessionManagerJ.tot_qustns[0]+studySessionManagerJ.tot_qustns[1]+studySessionManagerJ.tot_qustns[2];
-			float bb=studySessionManagerJ.correct_qustns[0]+studySessionManagerJ.correct_qustns[1]+studySessionManagerJ.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerJ.tot_qustns[0]+studySessionManagerJ.tot_qustns[1]+studySessionManagerJ.tot_qustns[2];
+			float correctQuestions=studySessionManagerJ.correct_qustns[0]+studySessionManagerJ.correct_qustns[1]+studySessionManagerJ.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==1220)
@@ -1438,9 +1436,9 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerK.correct_qustns[1]=0f;
 			if(studySessionManagerK.correct_qustns[2]==float.MaxValue)
 				studySessionManagerK.correct_qustns[2]=0f;
-			float aa=studySessionManagerK.tot_qustns[0]+studySessionManagerK.tot_qustns[1]+studySessionManagerK.tot_qustns[2];
-			float bb=studySessionManagerK.correct_qustns[0]+studySessionManagerK.correct_qustns[1]+studySessionManagerK.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerK.tot_qustns[0]+studySessionManagerK.tot_qustns[1]+studySessionManagerK.tot_qustns[2];
+			float correctQuestions=studySessionManagerK.correct_qustns[0]+studySessionManagerK.correct_qustns[1]+studySessionManagerK.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 		if(gameId==1293)
@@ -1457,15 +1455,14 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 				studySessionManagerL.correct_qustns[1]=0f;
 			if(studySessionManagerL.correct_qustns[2]==float.MaxValue)
 				studySessionManagerL.correct_qustns[2]=0f;
-			float aa=studySessionManagerL.tot_qustns[0]+studySessionManagerL.tot_qustns[1]+studySessionManagerL.tot_qustns[2];
-			float bb=studySessionManagerL.correct_qustns[0]+studySessionManagerL.correct_qustns[1]+studySessionManagerL.correct_qustns[2];
-			over_all_score=(bb*100)/aa;
+			float totalQuestions=studySessionManagerL.tot_qustns[0]+studySessionManagerL.tot_qustns[1]+studySessionManagerL.tot_qustns[2];
+			float correctQuestions=studySessionManagerL.correct_qustns[0]+studySessionManagerL.correct_qustns[1]+studySessionManagerL.correct_qustns[2];
+			over_all_score=(correctQuestions*100)/totalQuestions;
 			over_all_score1=(int)Math.Round(over_all_score,0);
 		}
 	}
 	//seting title to the respective game ids
-	public void SetTitles(int id) {
-		int gameId=id;
+	public void SetTitles(int gameId) {
 		if (gameId == 630 && titleText1 != null)
 			titleText1.text = "Punctuation for Items in a Series";
 		if (gameId == 631 && titleText1 != null)
