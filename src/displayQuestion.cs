@@ -166,7 +166,6 @@ using UnityEngine.UI;
             ObjArray[j].GetComponent<Button>().interactable = false;
         }
         EndSessionObj.GetComponent<Button>().interactable = false;
-        ArrayList choice = new ArrayList();
 
 	        nextQuestionButton.SetActive(false);
 
@@ -186,7 +185,7 @@ using UnityEngine.UI;
 		
 			string problem=string.Empty;
 	        questionPrepList1= questionPrepList;
-	        QuestionPrepBean questionPrepBean= new QuestionPrepBean();
+	        QuestionPrepBean questionPrepBean;
 	     
 	        
 	        if(currentProblem==0  && firstAttempt)
@@ -203,8 +202,6 @@ using UnityEngine.UI;
 	        questionPrepBean=(QuestionPrepBean)questionPrepList[currentProblem];
 
 
-        var decodedString =  MiniJSON.Json.Deserialize(questionPrepBean.getProblem()) as Dictionary<string, System.Object>;
-        string encodedString = MiniJSON.Json.Serialize(decodedString); 
         problem = DecodeHtmlChars1(questionPrepBean.getProblem());
         byte[] bytes = Encoding.UTF8.GetBytes(problem);
         problem = Encoding.UTF8.GetString(bytes);
@@ -497,7 +494,6 @@ using UnityEngine.UI;
 			this.ProblemText.GetComponent<Underline> ().underlineEnd = 0;
 
 		}
-		string ua;
 		source = source.Replace ("<u>", string.Empty);
 		source = source.Replace ("</u>", string.Empty);
 
@@ -607,9 +603,7 @@ using UnityEngine.UI;
 
 	private void scoreCaluclation()
 	{
-		int divisor;
-		divisor = currentProblem;
-		score_saved=(no_of_correct_questions*100)/divisor;
+		score_saved=(no_of_correct_questions*100)/currentProblem;
 	}
 
 public void showScorePanel(bool endSessionClick)
@@ -625,7 +619,7 @@ public void showScorePanel(bool endSessionClick)
 		        total_no_of_qustns.text = currentProblem.ToString ();
 		        correct_qustns.text = no_of_correct_questions.ToString ();
 		        wrong_qustns.text = no_of_wrong_questions.ToString ();
-		        score.text = string.Empty + score_saved.ToString () + "%";
+		        score.text = score_saved + "%";
 		        if (firstAttempt || endSessionClick) {
 
 		            savingData();
@@ -938,7 +932,7 @@ public void showScorePanel(bool endSessionClick)
 			gameObject.GetComponent<Renderer> ().material.SetTexture (0, texture);
 			img=texture;
 			Rect rec = new Rect (0, 0, img.width, img.height);
-			image.GetComponent<Image> ().sprite=Sprite.Create (img, rec, new Vector2 (0, 0), 40);
+			image.GetComponent<Image> ().sprite=Sprite.Create (img, rec, Vector2.zero, 40);
             circularSilder.gameObject.SetActive(false);
             mainPanel.SetActive(true);
             for (int j = 0; j < ObjArray.Length; j++)
@@ -1018,9 +1012,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager.correct_qustns[2] = 0;
 			}
-			float v1 =  studySessionManager.tot_qustns[0] + studySessionManager.tot_qustns[1] + studySessionManager.tot_qustns[2];
-			float v2 =  studySessionManager.correct_qustns[0] + studySessionManager.correct_qustns[1] + studySessionManager.correct_qustns[2];
-			over_all_score = v2*100/v1;
+			float totalQuestions =  studySessionManager.tot_qustns[0] + studySessionManager.tot_qustns[1] + studySessionManager.tot_qustns[2];
+			float correctQuestions =  studySessionManager.correct_qustns[0] + studySessionManager.correct_qustns[1] + studySessionManager.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 
 		}
@@ -1050,9 +1044,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager2.correct_qustns[2] = 0;
 			}
-			float v3 =  studySessionManager2.tot_qustns[0] + studySessionManager2.tot_qustns[1] + studySessionManager2.tot_qustns[2];
-			float v4 =  studySessionManager2.correct_qustns[0] + studySessionManager2.correct_qustns[1] + studySessionManager2.correct_qustns[2];
-			over_all_score = v4*100/v3;
+			float totalQuestions =  studySessionManager2.tot_qustns[0] + studySessionManager2.tot_qustns[1] + studySessionManager2.tot_qustns[2];
+			float correctQuestions =  studySessionManager2.correct_qustns[0] + studySessionManager2.correct_qustns[1] + studySessionManager2.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 		if(gameId == 693)
@@ -1081,9 +1075,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager3.correct_qustns[2] = 0;
 			}
-			float v5 =  studySessionManager3.tot_qustns[0] + studySessionManager3.tot_qustns[1] + studySessionManager3.tot_qustns[2];
-			float v6 =  studySessionManager3.correct_qustns[0] + studySessionManager3.correct_qustns[1] + studySessionManager3.correct_qustns[2];
-			over_all_score = v6*100/v5;
+			float totalQuestions =  studySessionManager3.tot_qustns[0] + studySessionManager3.tot_qustns[1] + studySessionManager3.tot_qustns[2];
+			float correctQuestions =  studySessionManager3.correct_qustns[0] + studySessionManager3.correct_qustns[1] + studySessionManager3.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 		if(gameId == 694)
@@ -1112,9 +1106,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager4.correct_qustns[2] = 0;
 			}
-			float v7 =  studySessionManager4.tot_qustns[0] + studySessionManager4.tot_qustns[1] + studySessionManager4.tot_qustns[2];
-			float v8 =  studySessionManager4.correct_qustns[0] + studySessionManager4.correct_qustns[1] + studySessionManager4.correct_qustns[2];
-			over_all_score = v8*100/v7;
+			float totalQuestions =  studySessionManager4.tot_qustns[0] + studySessionManager4.tot_qustns[1] + studySessionManager4.tot_qustns[2];
+			float correctQuestions =  studySessionManager4.correct_qustns[0] + studySessionManager4.correct_qustns[1] + studySessionManager4.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 		if(gameId == 695)
@@ -1143,9 +1137,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager5.correct_qustns[2] = 0;
 			}
-			float v9 =  studySessionManager5.tot_qustns[0] + studySessionManager5.tot_qustns[1] + studySessionManager5.tot_qustns[2];
-			float v10 =  studySessionManager5.correct_qustns[0] + studySessionManager5.correct_qustns[1] + studySessionManager5.correct_qustns[2];
-			over_all_score = v10*100/v9;
+			float totalQuestions =  studySessionManager5.tot_qustns[0] + studySessionManager5.tot_qustns[1] + studySessionManager5.tot_qustns[2];
+			float correctQuestions =  studySessionManager5.correct_qustns[0] + studySessionManager5.correct_qustns[1] + studySessionManager5.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 		if(gameId == 696)
@@ -1174,9 +1168,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager6.correct_qustns[2] = 0;
 			}
-			float v11 =  studySessionManager6.tot_qustns[0] + studySessionManager6.tot_qustns[1] + studySessionManager6.tot_qustns[2];
-			float v12 =  studySessionManager6.correct_qustns[0] + studySessionManager6.correct_qustns[1] + studySessionManager6.correct_qustns[2];
-			over_all_score = v12*100/v11;
+			float totalQuestions =  studySessionManager6.tot_qustns[0] + studySessionManager6.tot_qustns[1] + studySessionManager6.tot_qustns[2];
+			float correctQuestions =  studySessionManager6.correct_qustns[0] + studySessionManager6.correct_qustns[1] + studySessionManager6.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 			if(gameId == 697)
@@ -1205,9 +1199,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager7.correct_qustns[2] = 0;
 			}
-			float v13 =  studySessionManager7.tot_qustns[0] + studySessionManager7.tot_qustns[1] + studySessionManager7.tot_qustns[2];
-			float v14 =  studySessionManager7.correct_qustns[0] + studySessionManager7.correct_qustns[1] + studySessionManager7.correct_qustns[2];
-			over_all_score = v14*100/v13;
+			float totalQuestions =  studySessionManager7.tot_qustns[0] + studySessionManager7.tot_qustns[1] + studySessionManager7.tot_qustns[2];
+			float correctQuestions =  studySessionManager7.correct_qustns[0] + studySessionManager7.correct_qustns[1] + studySessionManager7.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 		if(gameId == 698)
@@ -1236,9 +1230,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager8.correct_qustns[2] = 0;
 			}
-			float v15 =  studySessionManager8.tot_qustns[0] + studySessionManager8.tot_qustns[1] + studySessionManager8.tot_qustns[2];
-			float v16 =  studySessionManager8.correct_qustns[0] + studySessionManager8.correct_qustns[1] + studySessionManager8.correct_qustns[2];
-			over_all_score = v16*100/v15;
+			float totalQuestions =  studySessionManager8.tot_qustns[0] + studySessionManager8.tot_qustns[1] + studySessionManager8.tot_qustns[2];
+			float correctQuestions =  studySessionManager8.correct_qustns[0] + studySessionManager8.correct_qustns[1] + studySessionManager8.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 		if(gameId == 699)
@@ -1267,9 +1261,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManager9.correct_qustns[2] = 0;
 			}
-			float v17 =  studySessionManager9.tot_qustns[0] + studySessionManager9.tot_qustns[1] + studySessionManager9.tot_qustns[2];
-			float v18 =  studySessionManager9.correct_qustns[0] + studySessionManager9.correct_qustns[1] + studySessionManager9.correct_qustns[2];
-			over_all_score = v18*100/v17;
+			float totalQuestions =  studySessionManager9.tot_qustns[0] + studySessionManager9.tot_qustns[1] + studySessionManager9.tot_qustns[2];
+			float correctQuestions =  studySessionManager9.correct_qustns[0] + studySessionManager9.correct_qustns[1] + studySessionManager9.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 		if(gameId == 700)
@@ -1298,9 +1292,9 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManagerA.correct_qustns[2] = 0;
 			}
-			float v19 =  studySessionManagerA.tot_qustns[0] + studySessionManagerA.tot_qustns[1] + studySessionManagerA.tot_qustns[2];
-			float v20= studySessionManagerA.correct_qustns[0] + studySessionManagerA.correct_qustns[1] + studySessionManagerA.correct_qustns[2];
-			over_all_score = v20*100/v19;
+			float totalQuestions =  studySessionManagerA.tot_qustns[0] + studySessionManagerA.tot_qustns[1] + studySessionManagerA.tot_qustns[2];
+			float correctQuestions = studySessionManagerA.correct_qustns[0] + studySessionManagerA.correct_qustns[1] + studySessionManagerA.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 		if(gameId == 701)
@@ -1329,26 +1323,24 @@ public void showScorePanel(bool endSessionClick)
 			{
 				studySessionManagerB.correct_qustns[2] = 0;
 			}
-			float v21 =  studySessionManagerB.tot_qustns[0] + studySessionManagerB.tot_qustns[1] + studySessionManagerB.tot_qustns[2];
-			float v22 =  studySessionManagerB.correct_qustns[0] + studySessionManagerB.correct_qustns[1] + studySessionManagerB.correct_qustns[2];
-			over_all_score = v22*100/v21;
+			float totalQuestions =  studySessionManagerB.tot_qustns[0] + studySessionManagerB.tot_qustns[1] + studySessionManagerB.tot_qustns[2];
+			float correctQuestions =  studySessionManagerB.correct_qustns[0] + studySessionManagerB.correct_qustns[1] + studySessionManagerB.correct_qustns[2];
+			over_all_score = correctQuestions*100/totalQuestions;
 			over_all_score1 = (int)System.Math.Round(over_all_score, 0);
 		}
 }
 
 	//used for changing the text of the tilebar
-	public void SetTitles(int id)
+	public void SetTitles(int gameId)
 	{
-		
-		int number=id;
-	    if (number == 691)
+	    if (gameId == 691)
 	    {
 	        if (titleText1 != null)
 	        {
 	            titleText1.text = "Collective Nouns";
 	        }
 	    }
-	     if (number == 692)
+	     if (gameId == 692)
 	    {
 
 	        if (titleText1 != null)
@@ -1356,7 +1348,7 @@ public void showScorePanel(bool endSessionClick)
 	            titleText1.text = "Reflexive Pronouns";
 	        }
 	    }
-	    if (number == 693)
+	    if (gameId == 693)
 
 	    {
 	        if (titleText1 != null)
@@ -1364,56 +1356,56 @@ public void showScorePanel(bool endSessionClick)
 	            titleText1.text = "Using Adjectives";
 	        }
 	    }
-	    if (number == 694)
+	    if (gameId == 694)
 	    {
 	        if (titleText1 != null)
 	        {
 	            titleText1.text = "Using Adverbs";
 	        }
 	    }
-	    if (number == 695)
+	    if (gameId == 695)
 	    {
 	        if (titleText1 != null)
 	        {
 	            titleText1.text = "Apostrophes in Contractions";
 	        }
 	    }
-	    if (number == 696)
+	    if (gameId == 696)
 	    {
 	        if (titleText1 != null)
 	        {
 	            titleText1.text = "Apostrophes in Possessives";
 	        }
 	    }
-	    if (number == 697)
+	    if (gameId == 697)
 	    {
 	        if (titleText1 != null)
 	        {
 	            titleText1.text = "Forming Compound Sentences";
 	        }
 	    }
-	    if (number == 698)
+	    if (gameId == 698)
 	    {
 	        if (titleText1 != null)
 	        {
 	            titleText1.text = "Forming Simple Sentences";
 	        }
 	    }
-	    if (number == 699)
+	    if (gameId == 699)
 	    {
 	        if (titleText1 != null)
 	        {
 	            titleText1.text = "Simple and Compound Sentences";
 	        }
 	    }
-	    if (number == 700)
+	    if (gameId == 700)
 	    {
 	        if (titleText1 != null)
 	        {
 	            titleText1.text = "Compound Words";
 	        }
 	    }
-	    if (number == 701)
+	    if (gameId == 701)
 	    {
 	        if (titleText1 != null)
 	        {

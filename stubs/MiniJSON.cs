@@ -1,19 +1,16 @@
 /*
- * Stand-in for the MiniJSON plug-in (MiniJSON.Json): not the plug-in, only the members the app's
+ * Stand-in for the MiniJSON plug-in (MiniJSON.Json): not the plug-in, only the member the app's
  * scripts call, handing on to System.Text.Json. Deserialize gives Dictionary<string, object>,
  * List<object>, string, long, double, bool or null, and null for text that is not JSON.
  */
 using System.Collections.Generic;
 using System.Linq;
-using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace MiniJSON
 {
     public static class Json
     {
-        static readonly JsonSerializerOptions options = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
-
         public static object Deserialize(string json)
         {
             if (json == null) return null;
@@ -41,7 +38,5 @@ namespace MiniJSON
                 default: return null;
             }
         }
-
-        public static string Serialize(object obj) => JsonSerializer.Serialize(obj, options);
     }
 }
