@@ -310,90 +310,89 @@ public class studySessionManager:MonoBehaviour{
 
 	//*****************************************************
 	public void SetTitles(int id){
-		int titleId=id;
-		Debug.Log("titleId"+titleId);
-				if(titleId==630){
+		Debug.Log("titleId"+id);
+				if(id==630){
 					if(titleText1!=null)
 						titleText1.text="Punctuation for Items in a Series";
 						
 						};
-				if(titleId==631){
+				if(id==631){
 					if(titleText1!=null)
 						titleText1.text="Perfect Tense Verbs";
 						};
-				if(titleId==632){
+				if(id==632){
 					if(titleText1!=null)
 						titleText1.text="Function of Conjunctions";
 						};
-				if(titleId==633){
+				if(id==633){
 					if(titleText1!=null)
 						titleText1.text="Function of Prepositions Quiz";
 						};
-				if(titleId==704){
+				if(id==704){
 					if(titleText1!=null)
 						titleText1.text="Conjunction, Preposition, Interjection";
 						};
-				if(titleId==634){
+				if(id==634){
 					if(titleText1!=null)
 						titleText1.text="Punctuation for Titles of Works";
 						};
-				if(titleId==643){
+				if(id==643){
 					if(titleText1!=null)
 						titleText1.text="Recognizing Shifts in Verb Tense";
 						};
-				if(titleId==645){
+				if(id==645){
 					if(titleText1!=null)
 						titleText1.text="Verb Tense";
 						};
-				if(titleId==635){
+				if(id==635){
 					if(titleText1!=null)
 						titleText1.text="Antonyms";
 						};
-				if(titleId==644){
+				if(id==644){
 					if(titleText1!=null)
 						titleText1.text="Synonyms";
 						};
-				if(titleId==702){
+				if(id==702){
 					if(titleText1!=null)
 						titleText1.text="Homographs";
 						};
-				if(titleId==636){
+				if(id==636){
 					if(titleText1!=null)
 						titleText1.text="Using Context Clues";
 						};
-				if(titleId==637){
+				if(id==637){
 					if(titleText1!=null)
 						titleText1.text="Vocabulary: Greek and Latin Affixes and Roots";
 						};
-				if(titleId==638){
+				if(id==638){
 					if(titleText1!=null)
 						titleText1.text="Idioms";
 						};
-				if(titleId==641){
+				if(id==641){
 					if(titleText1!=null)
 						titleText1.text="Proverbs";
 						};
-				if(titleId==639){
+				if(id==639){
 					if(titleText1!=null)
 						titleText1.text="Interpreting Metaphors";
 						};
-				if(titleId==640){
+				if(id==640){
 					if(titleText1!=null)
 						titleText1.text="Interpreting Similes";
 						};
-				if(titleId==703){
+				if(id==703){
 					if(titleText1!=null)
 						titleText1.text="Review of Figurative Speech (Simile, Metaphor, Idiom)";
 						};
-				if(titleId==1233){
+				if(id==1233){
 					if(titleText1!=null)
 						titleText1.text="Using underlining quotations italics";
 						};
-				if(titleId==1220){
+				if(id==1220){
 					if(titleText1!=null)
 						titleText1.text="Spell Grade-Appropriate Words Correctly";
 						};
-				if(titleId==1293){
+				if(id==1293){
 					if(titleText1!=null)
 						titleText1.text="Use a Comma to Separate the Rest of the Sentence";
 						};
@@ -413,90 +412,89 @@ public class studySessionManager:MonoBehaviour{
 			core_standarrds_panel.SetActive(true);
 	        Canvas1.GetComponent<CanvasGroup>().alpha=.5f;
 	        Canvas1.GetComponent<CanvasGroup>().interactable=false;
-			int titleId=titleId1;
-				if(titleId==630){
+				if(titleId1==630){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.2a - Use punctuation to separate items in a series.*";
 						
 						};
-				if(titleId==631){
+				if(titleId1==631){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.1b - Form and use the perfect verb tenses.";
 						};
-				if(titleId==632){
+				if(titleId1==632){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.1a - Explain the function of conjunctions, prepositions, and interjections in general and their function in particular sentences.";
 						};
-				if(titleId==633){
+				if(titleId1==633){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.1a - Explain the function of conjunctions, prepositions, and interjections in general and their function in particular sentences.";
 						};
-				if(titleId==704){
+				if(titleId1==704){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.1a - Explain the function of conjunctions, prepositions, and interjections in general and their function in particular sentences.";
 						};
-				if(titleId==634){
+				if(titleId1==634){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.2d - Use underlining, quotation marks, or italics to indicate titles of works.";
 						};
-				if(titleId==643){
+				if(titleId1==643){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.1d - Recognize and correct inappropriate shifts in verb tense.*";
 						};
-				if(titleId==645){
+				if(titleId1==645){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.1c - Use verb tense to convey various times, sequences, states, and conditions.";
 						};
-				if(titleId==635){
+				if(titleId1==635){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.5c - Use the relationship between particular words to better understand each of the words.";
 						};
-				if(titleId==644){
+				if(titleId1==644){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.5c - Use the relationship between particular words to better understand each of the words.";
 						};
-				if(titleId==702){
+				if(titleId1==702){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.5c - Use the relationship between particular words to better understand each of the words.";
 						};
 
-				if(titleId==636){
+				if(titleId1==636){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.4a - Use context as a clue to the meaning of a word or phrase.";
 						};
-				if(titleId==637){
+				if(titleId1==637){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.4b - Use common, grade-appropriate Greek and Latin affixes and roots as clues to the meaning of a word.";
 						};
-				if(titleId==638){
+				if(titleId1==638){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.5b - Recognize and explain the meaning of common idioms, adages, and proverbs.";
 						};
-				if(titleId==641){
+				if(titleId1==641){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.5b - Recognize and explain the meaning of common idioms, adages, and proverbs.";
 						};
-				if(titleId==639){
+				if(titleId1==639){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.5a - Interpret figurative language, including similes and metaphors, in context.";
 						};
-				if(titleId==640){
+				if(titleId1==640){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.5a - Interpret figurative language, including similes and metaphors, in context.";
 						};
-				if(titleId==703){
+				if(titleId1==703){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.5a - Interpret figurative language, including similes and metaphors, in context.";
 						};
-				if(titleId==1233){
+				if(titleId1==1233){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.2d - Use underlining, quotation marks, or italics to indicate titles of works.";
 						};
-				if(titleId==1220){
+				if(titleId1==1220){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.2e - Spell grade-appropriate words correctly, consulting references as needed.";
 						};
-				if(titleId==1293){
+				if(titleId1==1293){
 					if(ccodeText1!=null)
 						ccodeText1.text="L.5.2b - Use a comma to separate an introductory element from the rest of the sentence.";
 						};

@@ -245,68 +245,67 @@ public int titleId1;
 	}
 	public void SetTitles(int id)
 	{
-		int Id = id;
-		if (Id == 630 && titleText1!=null) {
+		if (id == 630 && titleText1!=null) {
 			titleText1.text = "Punctuation for Items in a Series";
 		}
-		if (Id == 631 && titleText1!=null) {
+		if (id == 631 && titleText1!=null) {
 			titleText1.text = "Perfect Tense Verbs";
 		}
-		if (Id == 632 && titleText1!=null) {
+		if (id == 632 && titleText1!=null) {
 			titleText1.text = "Function of Conjunctions";
 		}
-		if (Id == 633 && titleText1!=null) {
+		if (id == 633 && titleText1!=null) {
 			titleText1.text = "Function of Prepositions Quiz";
 		}
-		if (Id == 704 && titleText1!=null) {
+		if (id == 704 && titleText1!=null) {
 			titleText1.text = "Conjunction, Preposition, Interjection";
 		}
-		if (Id == 634 && titleText1!=null) {
+		if (id == 634 && titleText1!=null) {
 			titleText1.text = "Punctuation for Titles of Works";
 		}
-		if (Id == 643 && titleText1!=null) {
+		if (id == 643 && titleText1!=null) {
 			titleText1.text = "Recognizing Shifts in Verb Tense";
 		}
-		if (Id == 645 && titleText1!=null) {
+		if (id == 645 && titleText1!=null) {
 			titleText1.text = "Verb Tense";
 		}
-		if (Id == 635 && titleText1!=null) {
+		if (id == 635 && titleText1!=null) {
 			titleText1.text = "Antonyms";
 		}
-		if (Id == 644 && titleText1!=null) {
+		if (id == 644 && titleText1!=null) {
 			titleText1.text = "Synonyms";
 		}
-		if (Id == 702 && titleText1!=null) {
+		if (id == 702 && titleText1!=null) {
 			titleText1.text = "Homographs";
 		}
-		if (Id == 636 && titleText1!=null) {
+		if (id == 636 && titleText1!=null) {
 			titleText1.text = "Using Context Clues";
 		}
-		if (Id == 637 && titleText1!=null) {
+		if (id == 637 && titleText1!=null) {
 			titleText1.text = "Vocabulary: Greek and Latin Affixes and Roots";
 		}
-		if (Id == 638 && titleText1!=null) {
+		if (id == 638 && titleText1!=null) {
 			titleText1.text = "Idioms";
 		}
-		if (Id == 641 && titleText1!=null) {
+		if (id == 641 && titleText1!=null) {
 			titleText1.text = "Proverbs";
 		}
-		if (Id == 639 && titleText1!=null) {
+		if (id == 639 && titleText1!=null) {
 			titleText1.text = "Interpreting Metaphors";
 		}
-		if (Id == 640 && titleText1!=null) {
+		if (id == 640 && titleText1!=null) {
 			titleText1.text = "Interpreting Similes";
 		}
-		if (Id == 703 && titleText1!=null) {
+		if (id == 703 && titleText1!=null) {
 			titleText1.text = "Review of Figurative Speech (Simile, Metaphor, Idiom)";
 		}
-		if (Id == 1233 && titleText1!=null) {
+		if (id == 1233 && titleText1!=null) {
 			titleText1.text = "Using underlining quotations italics";
 		}
-		if (Id == 1220 && titleText1!=null) {
+		if (id == 1220 && titleText1!=null) {
 			titleText1.text = "Spell Grade-Appropriate Words Correctly";
 		}
-		if (Id == 1293 && titleText1!=null) {
+		if (id == 1293 && titleText1!=null) {
 			titleText1.text = "Use a Comma to Separate the Rest of the Sentence";
 		}
 	}

@@ -343,127 +343,126 @@ public void SaveGalaxyStars(Sprite rezult1,string rezult)
 
 public void SetTitles(int id)
 {
-		int quesID=id;
-		if(quesID==630)
+		if(id==630)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Punctuation for Items in a Series";
 			}
 		}
-		if(quesID==631)
+		if(id==631)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Perfect Tense Verbs";
 			}
 		}
-		if(quesID==632)
+		if(id==632)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Function of Conjunctions";
 			}
 		}
-		if(quesID==633)
+		if(id==633)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Function of Prepositions Quiz";
 			}
 		}
-		if(quesID==704)
+		if(id==704)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Conjunction, Preposition, Interjection";
 			}
 		}
-		if(quesID==634)
+		if(id==634)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Punctuation for Titles of Works";
 			}
 		}
-		if(quesID==643)
+		if(id==643)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Recognizing Shifts in Verb Tense";
 			}
 		}
-		if(quesID==645)
+		if(id==645)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Verb Tense";
 			}
 		}
-		if(quesID==635)
+		if(id==635)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Antonyms";
 			}
 		}
-		if(quesID==644)
+		if(id==644)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Synonyms";
 			}
 		}
-		if(quesID==702)
+		if(id==702)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Homographs";
 			}
 		}
-		if(quesID==636)
+		if(id==636)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Using Context Clues";
 			}
 		}
-		if(quesID==637)
+		if(id==637)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Vocabulary: Greek and Latin Affixes and Roots";
 			}
 		}
-		if(quesID==638)
+		if(id==638)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Idioms";
 			}
 		}
-		if(quesID==641)
+		if(id==641)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Proverbs";
 			}
 		}
-		if(quesID==639)
+		if(id==639)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Interpreting Metaphors";
 			}
 		}
-		if(quesID==640)
+		if(id==640)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Interpreting Similes";
 			}
 		}
-		if(quesID==703)
+		if(id==703)
 		{
 			if(titleText1!=null)
 			{
@@ -471,21 +470,21 @@ public void SetTitles(int id)
 			}
 		}
 			
-		if(quesID==1233)
+		if(id==1233)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Using underlining quotations italics";
 			}
 		}
-		if(quesID==1220)
+		if(id==1220)
 		{
 			if(titleText1!=null)
 			{
 			titleText1.text="Spell Grade-Appropriate Words Correctly";
 			}
 		}
-		if(quesID==1293)
+		if(id==1293)
 		{
 			if(titleText1!=null)
 			{

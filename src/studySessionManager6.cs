@@ -368,9 +368,8 @@ public class studySessionManager6 : MonoBehaviour {
 
 
 	public void SetTitles(int id){
-		int curID = id;
 
-		switch (curID){
+		switch (id){
 		case 630:
 			if (titleText1 != null) {
 				titleText1.GetComponent<Text> ().text = "Punctuation for Items in a Series";

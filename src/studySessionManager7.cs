@@ -367,9 +367,8 @@ public class studySessionManager7 : MonoBehaviour {
 	}
 
 	public void SetTitles(int id){
-		int curID = id;
 
-		switch (curID){
+		switch (id){
 		case 630:
 			if (titleText1 != null) {
 				titleText1.GetComponent<Text> ().text = "Punctuation for Items in a Series";

@@ -255,48 +255,47 @@ public class studySessionManager9 : MonoBehaviour {
 	}    
 	public void SetTitles(int id)
 	{
-		int i = id;
-		if (i == 630 && titleText1!=null) {
+		if (id == 630 && titleText1!=null) {
 			titleText1.text = "Punctuation for Items in a Series";
-		} if (i == 631 && titleText1!=null) {
+		} if (id == 631 && titleText1!=null) {
 			titleText1.text = "Perfect Tense Verbs";
-		} if (i == 632 && titleText1!=null) {
+		} if (id == 632 && titleText1!=null) {
 			titleText1.text = "Function of Conjunctions";
-		} if (i == 633 && titleText1!=null) {
+		} if (id == 633 && titleText1!=null) {
 			titleText1.text = "Function of Prepositions Quiz";
-		} if (i == 704 && titleText1!=null) {
+		} if (id == 704 && titleText1!=null) {
 			titleText1.text = "Conjunction, Preposition, Interjection";
-		} if (i == 634 && titleText1!=null) {
+		} if (id == 634 && titleText1!=null) {
 			titleText1.text = "Punctuation for Titles of Works";
-		} if (i == 643 && titleText1!=null) {
+		} if (id == 643 && titleText1!=null) {
 			titleText1.text = "Recognizing Shifts in Verb Tense";
-		} if (i == 645 && titleText1!=null) {
+		} if (id == 645 && titleText1!=null) {
 			titleText1.text = "Verb Tense";
-		} if (i == 635 && titleText1!=null) {
+		} if (id == 635 && titleText1!=null) {
 			titleText1.text = "Antonyms";
-		}if (i == 644 && titleText1!=null) {
+		}if (id == 644 && titleText1!=null) {
 			titleText1.text = "Synonyms";
-		}if (i == 702 && titleText1!=null) {
+		}if (id == 702 && titleText1!=null) {
 			titleText1.text = "Homographs";
-		}if (i == 636 && titleText1!=null) {
+		}if (id == 636 && titleText1!=null) {
 			titleText1.text = "Using Context Clues";
-		}if (i == 637 && titleText1!=null) {
+		}if (id == 637 && titleText1!=null) {
 			titleText1.text = "Vocabulary: Greek and Latin Affixes and Roots";
-		}if (i == 638 && titleText1!=null) {
+		}if (id == 638 && titleText1!=null) {
 			titleText1.text = "Idioms";
-		} if (i == 641 && titleText1!=null) {
+		} if (id == 641 && titleText1!=null) {
 			titleText1.text = "Proverbs";
-		}if (i == 639 && titleText1!=null) {
+		}if (id == 639 && titleText1!=null) {
 			titleText1.text = "Interpreting Metaphors";
-		}if (i == 640 && titleText1!=null) {
+		}if (id == 640 && titleText1!=null) {
 			titleText1.text = "Interpreting Similes";
-		}if (i == 703 && titleText1!=null) {
+		}if (id == 703 && titleText1!=null) {
 			titleText1.text = "Review of Figurative Speech (Simile, Metaphor, Idiom)";
-		}if (i == 1233 && titleText1!=null) {
+		}if (id == 1233 && titleText1!=null) {
 			titleText1.text = "Using underlining quotations italics";
-		}if (i == 1220 && titleText1!=null) {
+		}if (id == 1220 && titleText1!=null) {
 			titleText1.text = "Spell Grade-Appropriate Words Correctly";
-		}if (i == 1293 && titleText1!=null) {
+		}if (id == 1293 && titleText1!=null) {
 			titleText1.text = "Use a Comma to Separate the Rest of the Sentence";
 		}
 	}   

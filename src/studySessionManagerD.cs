@@ -283,129 +283,128 @@ public class studySessionManagerD : MonoBehaviour
 	#endregion
 	public void SetTitles(int id)
 	{
-		int cid = id;
 		
-		if(cid==630)
+		if(id==630)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Punctuation for Items in a Series";
 			}
 		}
-		if(cid==631)
+		if(id==631)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Perfect Tense Verbs";
 			}
 		}
-		if(cid==632)
+		if(id==632)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Function of Conjunctions";
 			}
 		}
-		if(cid==633)
+		if(id==633)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Function of Prepositions Quiz";
 			}
 		}
-		if(cid==704)
+		if(id==704)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Conjunction, Preposition, Interjection";
 			}
 		}
-		if(cid==634)
+		if(id==634)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Punctuation for Titles of Works";
 			}
 		}
-		if(cid==643)
+		if(id==643)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Recognizing Shifts in Verb Tense";
 			}
 		}
-		if(cid==645)
+		if(id==645)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Verb Tense";
 			}
 		}
-		if(cid==635)
+		if(id==635)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Antonyms";
 			}
 		}
-		if(cid==644)
+		if(id==644)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Synonyms";
 			}
 		}
-		if(cid==702)
+		if(id==702)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Homographs";
 			}
 		}
-		if(cid==636)
+		if(id==636)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Using Context Clues";
 			}
 		}
-		if(cid==637)
+		if(id==637)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Vocabulary: Greek and Latin Affixes and Roots";
 			}
 		}
-		if(cid==638)
+		if(id==638)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Idioms";
 			}
 		}
-		if(cid==641)
+		if(id==641)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Proverbs";
 			}
 		}
-		if(cid==639)
+		if(id==639)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Interpreting Metaphors";
 			}
 		}
-		if(cid==640)
+		if(id==640)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Interpreting Similes";
 			}
 		}
-		if(cid==703)
+		if(id==703)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Review of Figurative Speech (Simile, Metaphor, Idiom)";
 			}
 		}
-		if(cid==1233)
+		if(id==1233)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Using underlining quotations italics";
 			}
 		}
-		if(cid==1220)
+		if(id==1220)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Spell Grade-Appropriate Words Correctly";
 			}
 		}
-		if(cid==1293)
+		if(id==1293)
 		{
 			if(titleText1 != null) {
 				titleText1.text = "Use a Comma to Separate the Rest of the Sentence";

@@ -301,108 +301,107 @@ public class studySessionManagerE : MonoBehaviour
         }
     }
 	public void SetTitles(int id){
-		int id1= id;
-		if (id1 == 630) {
+		if (id == 630) {
 			if (titleText1 != null) {
 				titleText1.text = "Punctuation for Items in a Series";
 			}
 		}
-		if(id1 == 631) {
+		if(id == 631) {
 			if (titleText1 != null) {
 				titleText1.text = "Perfect Tense Verbs";
 			}
 		}
-		if(id1 == 632) {
+		if(id == 632) {
 			if (titleText1 != null) {
 				titleText1.text = "Function of Conjunctions";
 			}
 		}
-		if(id1 == 633) {
+		if(id == 633) {
 			if (titleText1 != null) {
 				titleText1.text = "Function of Prepositions Quiz";
 			}
 		}
-		if(id1 == 704) {
+		if(id == 704) {
 			if (titleText1 != null) {
 				titleText1.text = "Conjunction, Preposition, Interjection";
 			}
 		}
-		if(id1 == 634) {
+		if(id == 634) {
 			if (titleText1 != null) {
 				titleText1.text = "Punctuation for Titles of Works";
 			}
 		}
-		if(id1 == 643) {
+		if(id == 643) {
 			if (titleText1 != null) {
 				titleText1.text = "Recognizing Shifts in Verb Tense";
 			}
 		}
-		if(id1 == 645) {
+		if(id == 645) {
 			if (titleText1 != null) {
 				titleText1.text = "Verb Tense";
 			}
 		}
-		if(id1 == 635) {
+		if(id == 635) {
 			if (titleText1 != null) {
 				titleText1.text = "Antonyms";
 			}
 		}
-		if(id1 == 644) {
+		if(id == 644) {
 			if (titleText1 != null) {
 				titleText1.text = "Synonyms";
 			}
 		}
-		if(id1 == 702) {
+		if(id == 702) {
 			if (titleText1 != null) {
 				titleText1.text = "Homographs";
 			}
 		}
-		if(id1 == 636) {
+		if(id == 636) {
 			if (titleText1 != null) {
 				titleText1.text = "Using Context Clues";
 			}
 		}
-		if(id1 == 637) {
+		if(id == 637) {
 			if (titleText1 != null) {
 				titleText1.text = "Vocabulary: Greek and Latin Affixes and Roots";
 			}
 		}
-		if(id1 == 638) {
+		if(id == 638) {
 			if (titleText1 != null) {
 				titleText1.text = "Idioms";
 			}
 		}
-		if(id1 == 641) {
+		if(id == 641) {
 			if (titleText1 != null) {
 				titleText1.text = "Proverbs";
 			}
 		}
-		if(id1 == 639) {
+		if(id == 639) {
 			if (titleText1 != null) {
 				titleText1.text = "Interpreting Metaphors";
 			}
 		}
-		if(id1 == 640) {
+		if(id == 640) {
 			if (titleText1 != null) {
 				titleText1.text = "Interpreting Similes";
 			}
 		}
-		if(id1 == 703) {
+		if(id == 703) {
 			if (titleText1 != null) {
 				titleText1.text = "Review of Figurative Speech (Simile, Metaphor, Idiom)";
 			}
 		}
-		if(id1 == 1233) {
+		if(id == 1233) {
 			if (titleText1 != null) {
 				titleText1.text = "Using underlining quotations italics";
 			}
 		}
-		if(id1 == 1220) {
+		if(id == 1220) {
 			if (titleText1 != null) {
 				titleText1.text = "Spell Grade-Appropriate Words Correctly";
 			}
 		}
-		if(id1 == 1293) {
+		if(id == 1293) {
 			if (titleText1 != null) {
 				titleText1.text = "Use a Comma to Separate the Rest of the Sentence";
 			}
