@@ -8,9 +8,7 @@ namespace UnityEngine
 {
     public struct Vector2
     {
-        public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
-        public static Vector2 zero => new Vector2(0, 0);
+        public static Vector2 zero => default;
     }
 
     public struct Rect
