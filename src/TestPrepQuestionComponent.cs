@@ -1520,7 +1520,7 @@ public class TestPrepQuestionComponent : MonoBehaviour {
 	{
 			try  
 			{  
-				System.Net.IPHostEntry i = System.Net.Dns.GetHostEntry("www.google.com");
+				System.Net.Dns.GetHostEntry("www.google.com");
 				return true;
 			}  
 			catch  

@@ -152,7 +152,7 @@ public class studySessionManager:MonoBehaviour{
 	//Function for checking internet connection
 	public static bool CheckForInternetConnection() { 
 	    try { 
-			IPHostEntry i = Dns.GetHostEntry("www.google.com"); 
+			Dns.GetHostEntry("www.google.com"); 
 	        return true; 
 	    } 
 	    catch { 
